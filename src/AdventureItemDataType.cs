@@ -1,0 +1,5 @@
+public enum AdventureItemDataType
+{
+    Item,
+    NPC,
+}

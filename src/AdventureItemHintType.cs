@@ -1,0 +1,6 @@
+public enum AdventureItemHintType
+{
+    Input,
+    Use,
+    Help,
+}

@@ -1,0 +1,6 @@
+public enum AdvenutreItemInputHintType
+{
+    None,
+    Drag,
+    Swipe,
+}

@@ -1,0 +1,5 @@
+public enum AnimatorState
+{
+    PECKING_AT_BRANCH,
+    OTHER,
+}

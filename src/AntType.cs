@@ -1,0 +1,5 @@
+public enum AntType
+{
+    WORKING_ANT,
+    LOCKING_ANT,
+}

@@ -1,0 +1,8 @@
+public enum AttachedToState
+{
+    Idle,
+    Rowing,
+    GoesOut,
+    GoesIn,
+    None,
+}

@@ -1,0 +1,8 @@
+public enum AttachedToType
+{
+    Elevator,
+    SmallBoat,
+    GrasshopperBoat,
+    ForceJumpBridge,
+    SmallboatJumpAirBridge,
+}

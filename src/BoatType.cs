@@ -1,0 +1,5 @@
+public enum BoatType
+{
+    Grasshopper,
+    Small,
+}

@@ -1,0 +1,9 @@
+public enum CheckFlagOperator
+{
+    Equals,
+    NotEquals,
+    Less,
+    LessOrEqual,
+    Greater,
+    GreaterOrEqual,
+}

@@ -1,0 +1,7 @@
+public enum CloudOrientation
+{
+    TopLeft,
+    TopRight,
+    BottonLeft,
+    BottonRight,
+}

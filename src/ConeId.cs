@@ -1,0 +1,5 @@
+public enum ConeId
+{
+    LEFT,
+    RIGHT,
+}
