@@ -1,6 +1,5 @@
 using UnityEngine;
 
-public delegate void OnAnimationEnded(string animationName);
 /// <summary>
 /// Drives one animation state by hand with real time, so playback continues when Time.timeScale is
 /// zero.

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-public delegate void OnAttackEnd();
 
 public class GasienicaNPC : AdventureNPC
 {	
