@@ -210,7 +210,7 @@ public class AnimationSequencer : MonoBehaviour
             state.time = clip.start;
 
         if (clip.HasNormalizedStart)
-            state.normalizedTime = clip.start * state.length;
+            state.normalizedTime = clip.start;
 
          //if we have start, nom start, than delta is relative
 

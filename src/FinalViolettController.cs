@@ -38,6 +38,8 @@ public class FinalViolettController : MonoBehaviour
 	{
 		violettAnim = animation;
 		bcoll = GetComponent<BroadcastCollider>();
+		bcoll.Input += bcoll_Input;
+		bcoll.DragInput += bcoll_DragInput;
 	}
 
 	void Start()

@@ -178,7 +178,6 @@ public class GasienicaNPC : AdventureNPC
 	public void PajakiDisable()
 	{
 		isUnderAttack = false;
-		inAttackState = false;
 		animation["CombatIdle1"].wrapMode = WrapMode.Loop;
 		animation.CrossFade("CombatIdle1",1.0f);
 		if(!inAttackState)

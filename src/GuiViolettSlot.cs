@@ -164,13 +164,9 @@ public class GuiViolettSlot : GuiViolettBase
             }
             if (digits.Length > 1)
             {
-                // A second digit of 0 leaves counter 2 as it was. For example, going from 15 to 10
-                // still shows 5.
-                if (digits[1] > 0)
-                {
-                    this.counters[2].gameObject.SetActive(true);
-                    this.counters[2].ChangeFrame(this.inventory.numbers[digits[1]], true, false);
-                }
+                // The second digit, 0 included, goes on counter 2.
+                this.counters[2].gameObject.SetActive(true);
+                this.counters[2].ChangeFrame(this.inventory.numbers[digits[1]], true, false);
             }
             else
             {

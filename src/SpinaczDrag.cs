@@ -47,9 +47,8 @@ public class SpinaczDrag : MonoBehaviour
 				// screen whatever the camera depth.
 				Vector2 pos = (Vector2)Camera.main.WorldToScreenPoint(targetPosition);
 				Vector2 sPoint = (Vector2)Camera.main.WorldToScreenPoint (spinaczSocket[i].position);
-				// socketId is reset to -1 just above, so this check compares spinaczPos with -1
-				// and never skips a socket.
-				if(Vector2.Distance(pos, sPoint) < 30 && spinaczPos != socketId)
+				// The socket the paperclip already sits in (1-based, i+1) is skipped.
+				if(Vector2.Distance(pos, sPoint) < 30 && spinaczPos != i+1)
 				{
 					attached = true;
 					// socketId is 1-based while attachId indexes the array, so socket element 0
@@ -294,13 +293,12 @@ public class SpinaczDrag : MonoBehaviour
 			startDragg = false;
 			ghost.transform.position = spinacz.transform.position;
 			ghost.transform.rotation = spinacz.transform.rotation;
-			// Position is negated here and in targetPosition, so delta keeps the ghost's offset
-			// from the grab point constant during the drag.
-			delta = -(position) - ghost.transform.position;
+			// delta keeps the ghost's offset from the grab point constant during the drag.
+			delta = position - ghost.transform.position;
 		}
 		if(dragg == true)
 		{
-			targetPosition = -(position) - delta;
+			targetPosition = position - delta;
 
 			// Only x and y count; the drag starts after 0.06 world units of movement, and this
 			// block runs once per drag because it sets canDrag.
