@@ -15,4 +15,6 @@ public enum AdventureItemHintIcon
     Fireball = 8,
     Shield = 9,
     Plant = 10,
+    LeverUpDown = 11,
+    InventoryOut = 12,
 }

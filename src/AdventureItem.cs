@@ -1,0 +1,134 @@
+using UnityEngine;
+
+/// <summary>
+/// An interactive object of a room. The scene calls OnInitialize once, then OnBeforeEnter and OnEnter. Input
+/// comes from the item's own BroadcastCollider; a horizontal swipe on a Swipe item writes its direction
+/// (1 right, 0 left) to the variable named successVariable and calls OnSwipeSuccess.
+/// </summary>
+public class AdventureItem : MonoBehaviour
+{
+    /// <summary>
+    /// Horizontal drag distance, in world units, that makes a swipe.
+    /// </summary>
+    private const float SwipeDistance = 0.1f;
+
+    public bool allowHelpHint = true;
+    public bool allowInputHint;
+    public GestureType gestureType;
+    /// <summary>
+    /// Variable that receives the swipe direction.
+    /// </summary>
+    public string successVariable;
+
+    private bool swipeTracking;
+    private bool swipeStarted;
+    private Vector3 swipeStart;
+
+    // States changed with the persist flag; re-applied on entry. 0 = not set, 1 = off, 2 = on.
+    private int savedActive;
+    private int savedCollider;
+    private int savedVisible;
+
+    public virtual void OnInitialize()
+    {
+        BroadcastCollider broadcastCollider = GetComponent<BroadcastCollider>();
+        if (broadcastCollider != null)
+        {
+            broadcastCollider.Input += AdventureItem_Input;
+            broadcastCollider.DragInput += AdventureItem_Drag;
+        }
+    }
+
+    public virtual int OnBeforeEnter(bool play)
+    {
+        return -1;
+    }
+
+    public virtual int OnEnter(bool play)
+    {
+        if (savedActive != 0)
+            gameObject.SetActive(savedActive == 2);
+        if (savedCollider != 0)
+            SetColliderEnabled(savedCollider == 2, false);
+        if (savedVisible != 0)
+            SetVisible(savedVisible == 2, false);
+        return -1;
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// A press starts a new swipe; its first drag point is the swipe's start.
+    /// </summary>
+    public virtual void AdventureItem_Input(InputPhase inputPhase, BroadcastCollider broadcastCollider)
+    {
+        if (inputPhase == InputPhase.InputBegan)
+        {
+            swipeTracking = true;
+            swipeStarted = false;
+        }
+        else if (inputPhase == InputPhase.InputEnded)
+        {
+            swipeTracking = false;
+        }
+    }
+
+    public virtual void AdventureItem_Drag(Vector3 position, BroadcastCollider broadcastCollider)
+    {
+        if (!swipeTracking || gestureType != GestureType.Swipe)
+            return;
+        if (!swipeStarted)
+        {
+            swipeStart = position;
+            swipeStarted = true;
+            return;
+        }
+
+        Vector3 delta = position - swipeStart;
+        if (Mathf.Abs(delta.x) < SwipeDistance || Mathf.Abs(delta.x) < Mathf.Abs(delta.y))
+            return;
+
+        // One swipe per press.
+        swipeTracking = false;
+        AdventureManager.Instance.SetVariable(successVariable, delta.x > 0f ? 1 : 0);
+        OnSwipeSuccess(successVariable, broadcastCollider);
+    }
+
+    public virtual void OnSwipeSuccess(string successVariable, BroadcastCollider broadcastCollider)
+    {
+    }
+
+    /// <summary>
+    /// Activates or deactivates the item; with persist the state is re-applied on entry.
+    /// </summary>
+    public void SetActive(bool active, bool persist)
+    {
+        gameObject.SetActive(active);
+        if (persist)
+            savedActive = active ? 2 : 1;
+    }
+
+    /// <summary>
+    /// Switches every collider of the item, so it cannot be clicked while off.
+    /// </summary>
+    public void SetColliderEnabled(bool enabled, bool persist)
+    {
+        foreach (Collider c in GetComponentsInChildren<Collider>())
+            c.enabled = enabled;
+        if (persist)
+            savedCollider = enabled ? 2 : 1;
+    }
+
+    /// <summary>
+    /// Shows or hides the item's renderers; the object stays active.
+    /// </summary>
+    public void SetVisible(bool visible, bool persist)
+    {
+        foreach (Renderer r in GetComponentsInChildren<Renderer>())
+            r.enabled = visible;
+        if (persist)
+            savedVisible = visible ? 2 : 1;
+    }
+}

@@ -1,0 +1,7 @@
+public enum ElevatorState
+{
+    Up,
+    Down,
+    GoingUp,
+    GoingDown,
+}

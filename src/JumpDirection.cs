@@ -1,0 +1,5 @@
+public enum JumpDirection
+{
+    DIRECTION_JUMP_IN,
+    DIRECTION_JUMP_OUT,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Whether an NPCController is following a path.
+/// </summary>
+public enum PathState
+{
+    Idle,
+    Moving,
+}
