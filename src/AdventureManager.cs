@@ -36,9 +36,8 @@ public class AdventureManager
         { "Igla2_Zegar", 1614 },
         { "Igla3_Zegar", 1615 },
         { "Igla4_Zegar", 1616 },
-        // Swipe directions written by swiped items (1 right, 0 left).
+        // Swipe direction of the cage (1 right, 0 left), read by ViolettCage as 30139.
         { "Klatka_Swipe", 30139 },
-        { "Lina_Swipe", 30407 },
     };
 
     /// <summary>

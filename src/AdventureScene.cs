@@ -8,7 +8,16 @@ using UnityEngine;
 /// </summary>
 public class AdventureScene : MonoBehaviour
 {
-    public static AdventureScene Instance { get; private set; }
+    private static AdventureScene instance;
+
+    /// <summary>
+    /// The current room; null once its object is destroyed (Unity's null check), even without OnDestroy.
+    /// </summary>
+    public static AdventureScene Instance
+    {
+        get { return instance != null ? instance : null; }
+        private set { instance = value; }
+    }
 
     /// <summary>
     /// The room; its name + "Evaluator" is the class of the room's condition table.

@@ -6,7 +6,16 @@ using UnityEngine;
 /// </summary>
 public class CursorScript : MonoBehaviour
 {
-    public static CursorScript Instance { get; private set; }
+    private static CursorScript instance;
+
+    /// <summary>
+    /// The room's cursor; null once its object is destroyed (Unity's null check).
+    /// </summary>
+    public static CursorScript Instance
+    {
+        get { return instance != null ? instance : null; }
+        private set { instance = value; }
+    }
 
     /// <summary>
     /// Cursor textures indexed by AdventureItemHintIcon value; a missing entry shows the system cursor.
@@ -16,14 +25,6 @@ public class CursorScript : MonoBehaviour
     private bool locked;
     private AdventureItemHintIcon lockedIcon;
     private AdventureItemHintIcon currentIcon = AdventureItemHintIcon.Ignore;
-
-    /// <summary>
-    /// The icon on screen now; Ignore until the first one is set.
-    /// </summary>
-    public AdventureItemHintIcon CurrentIcon
-    {
-        get { return currentIcon; }
-    }
 
     void Awake()
     {

@@ -9,7 +9,16 @@ using UnityEngine;
 /// </summary>
 public class CutsceneManager : MonoBehaviour
 {
-    public static CutsceneManager Instance { get; private set; }
+    private static CutsceneManager instance;
+
+    /// <summary>
+    /// The room's manager; null once its object is destroyed (Unity's null check), even without OnDestroy.
+    /// </summary>
+    public static CutsceneManager Instance
+    {
+        get { return instance != null ? instance : null; }
+        private set { instance = value; }
+    }
 
     /// <summary>
     /// The room's cutscenes.

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Frame-driven timer: Tick adds the frame time and reports each full period. Starts disabled.
+/// Frame-driven timer: Tick adds the frame time and reports when the period has passed, then disables
+/// itself. Starts disabled.
 /// </summary>
 public class SimpleTimer
 {
@@ -9,8 +10,6 @@ public class SimpleTimer
     {
         /// <summary>Disables itself after the first full period.</summary>
         ONCE,
-        /// <summary>Keeps counting periods until disabled.</summary>
-        LOOP,
     }
 
     private float period;
@@ -19,7 +18,7 @@ public class SimpleTimer
 
     public bool Enabled { get; set; }
 
-    public SimpleTimer() : this(0f, TimerType.LOOP)
+    public SimpleTimer() : this(0f, TimerType.ONCE)
     {
     }
 

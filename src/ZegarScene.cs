@@ -14,12 +14,10 @@ public class ZegarScene : AdventureScene
     public ZegarAnt[] LockingAnts;
 
     /// <summary>
-    /// Variable 1664 equal to 7 marks the right cone as released, so Clock.OnEnter rebuilds the
-    /// release after a reload. The count rises when the clip finishes.
+    /// The Clock counts the release when the clip finishes.
     /// </summary>
     public void PlayRightConeReleaseClip()
     {
-        AdventureManager.Instance.SetVariable(1664, 7);
         Clock.m_RightCone.PlayReleaseClip();
     }
 

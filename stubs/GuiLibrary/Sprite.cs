@@ -10,15 +10,9 @@ public class Sprite : MonoBehaviour
     /// <summary>Name of the frame shown now ("" before the first ChangeFrame).</summary>
     public string CurrentFrame { get; private set; } = "";
 
-    /// <summary>The two flags of the last ChangeFrame call; the callers do not reveal their meaning.</summary>
-    public bool LastFlagA { get; private set; }
-    public bool LastFlagB { get; private set; }
-
-    /// <summary>Switches the displayed frame to the named one.</summary>
+    /// <summary>Switches the displayed frame to the named one; the callers do not reveal what the two flags mean.</summary>
     public void ChangeFrame(string frameName, bool a, bool b)
     {
         CurrentFrame = frameName;
-        LastFlagA = a;
-        LastFlagB = b;
     }
 }

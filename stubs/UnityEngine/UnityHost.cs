@@ -40,6 +40,8 @@ namespace UnityEngine
         public static string LastLoadLevel { get; internal set; }
         public static bool QuitRequested { get; internal set; }
         public static string LastOpenedURL { get; internal set; }
+        /// <summary>The texture of the last Cursor.SetCursor call (null: the system cursor).</summary>
+        public static Texture2D CursorTexture { get { return Cursor.texture; } }
 
         /// <summary>Destroys everything (without messages), zeroes time, clears input and logs, reseeds Random.</summary>
         public static void Reset(int randomSeed = 0, int screenWidth = 1024, int screenHeight = 768)
