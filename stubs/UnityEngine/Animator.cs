@@ -26,11 +26,6 @@ namespace UnityEngine
         public float length { get { return stateLength; } }
 
         /// <summary>Matches the state name, alone or with the layer prefix ("Base Layer.Name").</summary>
-        public bool IsName(string name)
-        {
-            return this.name != null && (name == this.name || name == "Base Layer." + this.name);
-        }
-
         public bool IsTag(string tag)
         {
             return this.tag != null && tag == this.tag;

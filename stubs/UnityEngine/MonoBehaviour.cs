@@ -32,11 +32,6 @@ namespace UnityEngine
             UnityHost.invokes.ForEach(i => i.cancelled |= i.owner == this && i.methodName == methodName);
         }
 
-        public bool IsInvoking(string methodName)
-        {
-            return UnityHost.invokes.Exists(i => !i.cancelled && i.owner == this && i.methodName == methodName);
-        }
-
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
         /// <summary>

@@ -18,8 +18,6 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public float startSize { get; set; } = 1f;
         public Color startColor { get; set; } = new Color(1f, 1f, 1f, 1f);
-        public int particleCount { get { return live.Count; } }
-
         public void Play()
         {
             isPlaying = true;

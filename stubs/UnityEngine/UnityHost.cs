@@ -286,19 +286,13 @@ namespace UnityEngine
                 }
             }
             keyEvents.Clear();
-            if (Input.mouseHeld[0] != mouseButton)
-            {
-                Input.mouseHeld[0] = mouseButton;
-                (mouseButton ? Input.mouseDown : Input.mouseUp)[0] = true;
-            }
+            Input.mouseHeld[0] = mouseButton;
         }
 
         static void ClearInputEdges()
         {
             Input.down.Clear();
             Input.up.Clear();
-            Array.Clear(Input.mouseDown, 0, 3);
-            Array.Clear(Input.mouseUp, 0, 3);
         }
 
         /// <summary>

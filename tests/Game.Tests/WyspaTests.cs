@@ -12,7 +12,10 @@ public class WyspaTests
 {
     static readonly int CustomAnimation = Animator.StringToHash("CustomAnimation");
 
-    /// <summary>The heroine: her NPC, her Animator with the given states (name, tag, length) and her controller.</summary>
+    /// <summary>
+    /// The heroine: her NPC, her Animator with the given states (name, tag, length; "jump" states carry her forward one
+    /// unit a second by root motion) and her controller.
+    /// </summary>
     static ViolettController Heroine(Vector3 position, params (string name, string tag, float length)[] states)
     {
         GameObject go = new GameObject("Violett");
@@ -20,7 +23,7 @@ public class WyspaTests
         go.AddComponent<AdventureNPC>();
         Animator animator = go.AddComponent<Animator>();
         foreach (var s in states)
-            animator.AddState(s.name, s.tag, s.length);
+            animator.AddState(s.name, s.tag, s.length).velocity = s.tag == "jump" ? Vector3.forward : Vector3.zero;
         return go.AddComponent<ViolettController>();
     }
 
@@ -165,7 +168,6 @@ public class WyspaTests
         ViolettController violett = Heroine(Vector3.zero, ("idle", "idle", 1f), ("jump", "jump", 1f), ("turn", "turn", 0.5f),
             ("sit", "sit", 1f), ("stand", "stand", 0.5f), ("jump_out", "jump", 1f));
         Animator animator = Anim(violett);
-        animator.AddState("unused", null, 1f);
         Next(animator, "idle", "jump", 84);
         Next(animator, "jump", "turn", 0);
         Next(animator, "turn", "sit", 0, 0.5f);
@@ -198,5 +200,94 @@ public class WyspaTests
         violett.OnNavMeshClicked(Vector3.zero);
         UnityHost.Seconds(3f);
         Assert.Equal(Vector3.zero, violett.transform.position);
+    }
+    [Fact]
+    public void SmallBoatJumpTiltsHerFromTheLiftsNormalAndSeatsHerUpright()
+    {
+        Stage.Begin();
+        Elevator elevator = BuildElevator(1f, 1f);
+        ViolettController violett = Heroine(Vector3.zero, ("idle", "idle", 1f), ("jump", "jump", 1f), ("turn", "turn", 0.5f),
+            ("sit", "sit", 1f));
+        Animator animator = Anim(violett);
+        Next(animator, "idle", "jump", 84);
+        Next(animator, "jump", "turn", 0);
+        Next(animator, "turn", "sit", 0, 0.3f);
+        SmallboatJumpBridge bridge = new GameObject("Lodka").AddComponent<SmallboatJumpBridge>();
+        bridge.Winda = elevator;
+        bridge.jumpTargetTransform = Point("Jump", new Vector3(0f, 0f, 1.2f));
+        bridge.sitTargetTransform = Point("Sit", new Vector3(0.3f, -0.1f, 1.5f));
+        UnityHost.EndScene();
+        UnityHost.Frame();
+        AdventureNPC npc = violett.GetComponent<AdventureNPC>();
+        elevator.AttachViolett(npc);
+
+        bridge.AttachViolett(npc);
+        bridge.StartInSequence();
+        bridge.JumpToBoat();
+        Assert.True(UnityHost.RunUntil(() => animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.5f
+            && animator.GetCurrentAnimatorStateInfo(0).IsTag("jump"), 120));
+        Vector3 tilted = npc.Normal;
+        Assert.True(tilted.x > 0.1f && tilted.z < -0.1f, "normal " + tilted);
+        Assert.True(UnityHost.RunUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsTag("sit"), 300));
+        Near(bridge.sitTargetTransform.position, violett.transform.position, 0.05f);
+        Near(Vector3.up, npc.Normal, 0.001f);
+    }
+    static DivaNPC BuildDiva()
+    {
+        GameObject go = new GameObject("Diva");
+        Animation animation = go.AddComponent<Animation>();
+        animation.AddClip(new AnimationClip("Idle1", 1f), "Idle1");
+        animation.AddClip(new AnimationClip("Idle2", 1.5f), "Idle2");
+        animation.clip = animation.GetClip("Idle1");
+        DivaNPC diva = go.AddComponent<DivaNPC>();
+        go.AddComponent<AnimationHandler>();
+        return diva;
+    }
+
+    [Fact]
+    public void DivaLearnsMelodiesKeepsThemInVariablesAndAlternatesHerIdles()
+    {
+        Stage.Begin();
+        DivaNPC diva = BuildDiva();
+        UnityHost.EndScene();
+        diva.OnInitialize();
+        AdventureManager vars = AdventureManager.Instance;
+        Assert.Equal(new[] { 3, 1, -1, 3 },
+            new[] { diva.GetCurrentMusic(), diva.GetMusicsNo(), diva.GetLastGivenMusic(), diva.DetermineNextMusic() });
+
+        diva.OnMusicGivenToDiva(WyspaPogoda.Deszczowa);
+        diva.OnMusicGivenToDiva(WyspaPogoda.Deszczowa);
+        Assert.Equal(new[] { 1, 1, 2 }, new[] { vars.GetVariable(AdventureVariables.DIVA_MUSIC_2_KNOWN),
+            vars.GetVariable(AdventureVariables.DIVA_MUSIC_LAST_GIVEN), vars.GetVariable(AdventureVariables.DIVA_MUSIC_NO) });
+        Assert.Equal(1, diva.DetermineNextMusic());
+        Assert.Equal(3, diva.GetCurrentMusic());
+        diva.ChangeToNextMusic();
+        Assert.Equal(1, diva.GetCurrentMusic());
+        diva.ChangeToNextMusic();
+        Assert.Equal(3, diva.GetCurrentMusic());
+        diva.ChangeToLastGivenMusic();
+        Assert.Equal(1, vars.GetVariable(AdventureVariables.DIVA_MUSIC_CURRENT));
+
+        // The idles keep following each other, both of them in turn.
+        Animation animation = diva.GetComponent<Animation>();
+        HashSet<string> played = new HashSet<string>();
+        for (int i = 0; i < 20 * 60; i++)
+        {
+            UnityHost.Frame();
+            foreach (string clip in new[] { "Idle1", "Idle2" })
+                if (animation.IsPlaying(clip))
+                    played.Add(clip);
+        }
+        Assert.Equal(2, played.Count);
+        Assert.True(animation.isPlaying);
+
+        // The next visit (the store lives across scenes) reads it all back.
+        UnityHost.Reset();
+        UnityHost.BeginScene();
+        diva = BuildDiva();
+        UnityHost.EndScene();
+        diva.OnInitialize();
+        Assert.Equal(new[] { 1, 2, 1, 3 },
+            new[] { diva.GetCurrentMusic(), diva.GetMusicsNo(), diva.GetLastGivenMusic(), diva.DetermineNextMusic() });
     }
 }
