@@ -24,11 +24,6 @@ public class AdventureItem : MonoBehaviour
     private bool swipeStarted;
     private Vector3 swipeStart;
 
-    // States changed with the persist flag; re-applied on entry. 0 = not set, 1 = off, 2 = on.
-    private int savedActive;
-    private int savedCollider;
-    private int savedVisible;
-
     public virtual void OnInitialize()
     {
         BroadcastCollider broadcastCollider = GetComponent<BroadcastCollider>();
@@ -46,12 +41,6 @@ public class AdventureItem : MonoBehaviour
 
     public virtual int OnEnter(bool play)
     {
-        if (savedActive != 0)
-            gameObject.SetActive(savedActive == 2);
-        if (savedCollider != 0)
-            SetColliderEnabled(savedCollider == 2, false);
-        if (savedVisible != 0)
-            SetVisible(savedVisible == 2, false);
         return -1;
     }
 
@@ -101,13 +90,11 @@ public class AdventureItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Activates or deactivates the item; with persist the state is re-applied on entry.
+    /// Activates or deactivates the item. Every caller passes persist true; item states are not saved here.
     /// </summary>
     public void SetActive(bool active, bool persist)
     {
         gameObject.SetActive(active);
-        if (persist)
-            savedActive = active ? 2 : 1;
     }
 
     /// <summary>
@@ -117,8 +104,6 @@ public class AdventureItem : MonoBehaviour
     {
         foreach (Collider c in GetComponentsInChildren<Collider>())
             c.enabled = enabled;
-        if (persist)
-            savedCollider = enabled ? 2 : 1;
     }
 
     /// <summary>
@@ -128,7 +113,5 @@ public class AdventureItem : MonoBehaviour
     {
         foreach (Renderer r in GetComponentsInChildren<Renderer>())
             r.enabled = visible;
-        if (persist)
-            savedVisible = visible ? 2 : 1;
     }
 }

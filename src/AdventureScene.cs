@@ -167,7 +167,7 @@ public class AdventureScene : MonoBehaviour
 
     /// <summary>
     /// Unlocks an achievement once; its key is name, or ACHIEVEMENT_{achievement} when name is empty. It
-    /// is kept in the variable store, so it stays unlocked.
+    /// is kept in the variable store, so a second call does nothing.
     /// </summary>
     public void SetAchievement(string name, int achievement)
     {

@@ -12,12 +12,7 @@ public class ButtonBase : MonoBehaviour
 
     public virtual void Start()
     {
-        BroadcastCollider broadcastCollider = GetComponent<BroadcastCollider>();
-
-        if (broadcastCollider == null)
-            broadcastCollider = gameObject.AddComponent<BroadcastCollider>();
-
-        broadcastCollider.Input += Collider_Input;
+        GetComponent<BroadcastCollider>().Input += Collider_Input;
     }
 
     public virtual void Initialize()

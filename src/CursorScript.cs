@@ -6,16 +6,7 @@ using UnityEngine;
 /// </summary>
 public class CursorScript : MonoBehaviour
 {
-    private static CursorScript instance;
-
-    /// <summary>
-    /// The room's cursor; null once its object is destroyed (Unity's null check).
-    /// </summary>
-    public static CursorScript Instance
-    {
-        get { return instance != null ? instance : null; }
-        private set { instance = value; }
-    }
+    public static CursorScript Instance { get; private set; }
 
     /// <summary>
     /// Cursor textures indexed by AdventureItemHintIcon value; a missing entry shows the system cursor.

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Fairy next to the heroine's cage. It shies away while her hand reaches out, and reacts when she
-/// catches it; otherwise it plays its looping idle.
+/// Fairy next to the heroine's cage. It reacts while her hand reaches out and when she catches it;
+/// otherwise it plays its looping idle.
 /// </summary>
 public class FairyCage : AdventureItem
 {

@@ -4,6 +4,5 @@
 public enum GestureType
 {
     None,
-    Drag,
     Swipe,
 }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Changes the render queue of every material on this object and its children, e.g. to draw a lifted
-/// piece over the scene.
+/// Changes the render queue of the material of each renderer on this object and its children, e.g. to
+/// draw a lifted piece over the scene.
 /// </summary>
 public class MaterialRenderQueue : MonoBehaviour
 {

@@ -24,17 +24,11 @@ public class NPCHeadController : MonoBehaviour
     public Transform TargetTransform { get; set; }
 
     /// <summary>
-    /// Sets the look target; instant snaps to it instead of blending.
+    /// Sets the look target; the head blends to it (the one caller passes instant false).
     /// </summary>
     public void SetTarget(Transform target, bool instant)
     {
         TargetTransform = target;
-        if (instant)
-        {
-            weight = target != null ? 1f : 0f;
-            if (target != null)
-                look = LookRotationTo(target);
-        }
     }
 
     void LateUpdate()

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Global sound service that lives across scenes. Clips are named "chapter/name" and loaded from
-/// Resources/Sounds. One-shot sounds play on pooled SoundPlayers; a player returns to the pool when
+/// Global sound service that lives across scenes. Clips are named "chapter/name" and loaded with
+/// Resources.Load. One-shot sounds play on pooled SoundPlayers; a player returns to the pool when
 /// its sound ends, so overlapping calls each get their own player.
 /// </summary>
 public class SoundSystem : MonoBehaviour
@@ -17,8 +17,6 @@ public class SoundSystem : MonoBehaviour
         Sfx = 1,
         Custom = 2,
     }
-
-    private const string _SOUND_ROOT = "Sounds/";
 
     private static SoundSystem instance;
 
@@ -88,7 +86,7 @@ public class SoundSystem : MonoBehaviour
     /// </summary>
     internal AudioClip LoadClip(string clipName)
     {
-        AudioClip clip = Resources.Load(_SOUND_ROOT + clipName, typeof(AudioClip)) as AudioClip;
+        AudioClip clip = Resources.Load(clipName, typeof(AudioClip)) as AudioClip;
         if (clip == null)
             Debug.LogWarning("SoundSystem: no sound clip " + clipName);
         return clip;

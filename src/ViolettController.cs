@@ -6,13 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ViolettController : NPCController
 {
-    private ControllerState controllerState = ControllerState.Walkmesh;
     private AttachedToObject leftObject;
-
-    public ControllerState State
-    {
-        get { return controllerState; }
-    }
 
     /// <summary>
     /// Turns her so her up axis is normal (normalised), keeping her heading.
@@ -25,11 +19,10 @@ public class ViolettController : NPCController
     }
 
     /// <summary>
-    /// The elevator is down: she is in the small boat.
+    /// The elevator is down: she is in the small boat, which keeps carrying her.
     /// </summary>
     public void OnElevatorDownFinished()
     {
-        controllerState = ControllerState.Boat;
     }
 
     /// <summary>
@@ -39,7 +32,6 @@ public class ViolettController : NPCController
     {
         source.EnableUpdate(false);
         leftObject = source;
-        controllerState = ControllerState.Walkmesh;
         EnableController();
     }
 
@@ -52,6 +44,5 @@ public class ViolettController : NPCController
         ForceJumpBridge bridge = leftObject as ForceJumpBridge;
         if (bridge != null)
             SetPosition(dir == ForceJumpDirection.DIRECTION_AB ? bridge.EntryB.position : bridge.EntryA.position);
-        controllerState = ControllerState.Walkmesh;
     }
 }

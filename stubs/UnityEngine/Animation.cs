@@ -1,6 +1,6 @@
-// Stand-in for Unity 4's legacy animation system: Animation, AnimationState, AnimationClip, AnimationEvent and
-// their enums. Poses are not modelled; states keep time, speed, weight, wrap mode and layer, and clip events are sent
-// to the GameObject as messages while time passes them.
+// Stand-in for Unity 4's legacy animation system: Animation, AnimationState, AnimationClip, AnimationEvent, their
+// enums and AnimationCurve. Poses are not modelled; states keep time, speed, weight, wrap mode and layer, and clip
+// events are sent to the GameObject as messages while time passes them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,8 +12,6 @@ namespace UnityEngine
 
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
-    public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-
     public enum AnimationBlendMode { Blend = 0, Additive = 1 }
 
     /// <summary>
@@ -24,14 +22,10 @@ namespace UnityEngine
         public string functionName { get; set; }
         public float time { get; set; }
         public int intParameter { get; set; }
-        public float floatParameter { get; set; }
-        public string stringParameter { get; set; }
-        public Object objectReferenceParameter { get; set; }
 
         public AnimationEvent()
         {
             functionName = "";
-            stringParameter = "";
         }
     }
 
@@ -41,10 +35,6 @@ namespace UnityEngine
     public sealed class AnimationClip : Object
     {
         readonly List<AnimationEvent> eventList = new List<AnimationEvent>();
-
-        public AnimationClip()
-        {
-        }
 
         /// <summary>Builds a clip without keyframes, as tests and the host need.</summary>
         public AnimationClip(string name, float length)
@@ -92,7 +82,6 @@ namespace UnityEngine
         /// <summary>The state a queued clone was made from; null for ordinary states.</summary>
         internal AnimationState queuedFrom;
         internal float queuedFade;
-        internal PlayMode queuedMode;
         /// <summary>Set when time was placed explicitly, so events exactly at the start time fire on the next advance.</summary>
         internal bool startInclusive;
         internal bool fading;
@@ -223,8 +212,6 @@ namespace UnityEngine
             }
         }
 
-        public WrapMode wrapMode { get; set; }
-
         /// <summary>Plays the default clip on the first frame unless a script has played or stopped something already.</summary>
         public bool playAutomatically { get; set; } = true;
 
@@ -311,8 +298,7 @@ namespace UnityEngine
         /// <summary>
         /// Queues a clone of the state that cross-fades in once the other states of its layer have (almost) finished.
         /// </summary>
-        public AnimationState CrossFadeQueued(string name, float fadeLength = 0.3f, QueueMode queue = QueueMode.CompleteOthers,
-            PlayMode mode = PlayMode.StopSameLayer)
+        public AnimationState CrossFadeQueued(string name, float fadeLength = 0.3f)
         {
             AnimationState original = Require(name);
             if (original == null) return null;
@@ -323,9 +309,7 @@ namespace UnityEngine
             clone.blendMode = original.blendMode;
             clone.queuedFrom = original;
             clone.queuedFade = fadeLength;
-            clone.queuedMode = mode;
             states.Add(clone);
-            if (queue == QueueMode.PlayNow) CrossFade(clone, fadeLength, mode, true);
             return clone;
         }
 
@@ -450,8 +434,7 @@ namespace UnityEngine
 
         WrapMode EffectiveWrap(AnimationState s)
         {
-            if (s.wrapMode != WrapMode.Default) return s.wrapMode;
-            return wrapMode != WrapMode.Default ? wrapMode : WrapMode.Once;
+            return s.wrapMode != WrapMode.Default ? s.wrapMode : WrapMode.Once;
         }
 
         void AdvanceState(AnimationState s, float deltaTime)
@@ -523,7 +506,7 @@ namespace UnityEngine
             return result;
         }
 
-        /// <summary>SendMessage to the GameObject; the receiver's parameter type picks the event argument.</summary>
+        /// <summary>SendMessage to the GameObject; a receiver taking an int gets the event's intParameter.</summary>
         void SendEvent(AnimationEvent e)
         {
             object arg = null;
@@ -532,15 +515,7 @@ namespace UnityEngine
                 MethodInfo m = c is MonoBehaviour ? FindMethod(c.GetType(), e.functionName) : null;
                 if (m == null) continue;
                 ParameterInfo[] ps = m.GetParameters();
-                if (ps.Length == 1)
-                {
-                    Type p = ps[0].ParameterType;
-                    if (p == typeof(int)) arg = e.intParameter;
-                    else if (p == typeof(float)) arg = e.floatParameter;
-                    else if (p == typeof(string)) arg = e.stringParameter;
-                    else if (p == typeof(AnimationEvent)) arg = e;
-                    else if (typeof(Object).IsAssignableFrom(p)) arg = e.objectReferenceParameter;
-                }
+                if (ps.Length == 1 && ps[0].ParameterType == typeof(int)) arg = e.intParameter;
                 break;
             }
             gameObject.SendMessage(e.functionName, arg, SendMessageOptions.RequireReceiver);
@@ -574,7 +549,7 @@ namespace UnityEngine
                         : s.speed < 0f ? s.time / -s.speed : float.PositiveInfinity;
                     if (EffectiveWrap(s) != WrapMode.Once || remaining > head.queuedFade) ready = false;
                 }
-                if (ready) CrossFade(head, head.queuedFade, head.queuedMode, true);
+                if (ready) CrossFade(head, head.queuedFade, PlayMode.StopSameLayer, true);
             }
         }
     }
@@ -586,11 +561,6 @@ namespace UnityEngine
         public float value;
         public float inTangent;
         public float outTangent;
-
-        public Keyframe(float time, float value)
-            : this(time, value, 0f, 0f)
-        {
-        }
 
         public Keyframe(float time, float value, float inTangent, float outTangent)
         {
@@ -614,17 +584,8 @@ namespace UnityEngine
 
         public AnimationCurve(params Keyframe[] keys)
         {
-            this.keys = keys;
-        }
-
-        public Keyframe[] keys
-        {
-            get { return (Keyframe[])sortedKeys.Clone(); }
-            set
-            {
-                sortedKeys = (Keyframe[])value.Clone();
-                Array.Sort(sortedKeys, (a, b) => a.time.CompareTo(b.time));
-            }
+            sortedKeys = (Keyframe[])keys.Clone();
+            Array.Sort(sortedKeys, (a, b) => a.time.CompareTo(b.time));
         }
 
         public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)

@@ -11,21 +11,18 @@ namespace UnityEngine
     {
         internal string name;
         internal string tag;
-        float stateLength;
         float stateTime;
 
-        internal AnimatorStateInfo(string name, string tag, float length, float normalizedTime)
+        internal AnimatorStateInfo(string name, string tag, float normalizedTime)
         {
             this.name = name;
             this.tag = tag;
-            stateLength = length;
             stateTime = normalizedTime;
         }
 
         public float normalizedTime { get { return stateTime; } }
-        public float length { get { return stateLength; } }
 
-        /// <summary>Matches the state name, alone or with the layer prefix ("Base Layer.Name").</summary>
+        /// <summary>True when the state's tag is the given one.</summary>
         public bool IsTag(string tag)
         {
             return this.tag != null && tag == this.tag;
@@ -46,7 +43,7 @@ namespace UnityEngine
 
     /// <summary>
     /// Mecanim Animator. The host calls HostStep once per frame in the animation phase; it advances the state machine,
-    /// computes the root motion and sends OnAnimatorMove.
+    /// computes the root motion and sends OnAnimatorMove; applying the root motion is left to its receivers.
     /// </summary>
     public class Animator : Behaviour
     {
@@ -72,21 +69,12 @@ namespace UnityEngine
 
         readonly List<State> states = new List<State>();
         readonly List<Transition> transitions = new List<Transition>();
-        readonly Dictionary<int, float> parameters = new Dictionary<int, float>();
+        readonly Dictionary<int, int> parameters = new Dictionary<int, int>();
         State current, next;
         float currentTime, nextTime, transitionTime, transitionDuration;
 
-        public Animator()
-        {
-            speed = 1f;
-            rootRotation = Quaternion.identity;
-        }
-
-        public float speed { get; set; }
-        /// <summary>Without an OnAnimatorMove receiver, the root motion is applied to the transform.</summary>
-        public bool applyRootMotion { get; set; }
         public Vector3 deltaPosition { get; private set; }
-        public Quaternion rootRotation { get; private set; }
+        public Quaternion rootRotation { get; private set; } = Quaternion.identity;
 
         public static int StringToHash(string name)
         {
@@ -100,17 +88,8 @@ namespace UnityEngine
         }
 
         public void SetInteger(int id, int value) { parameters[id] = value; }
-        public void SetInteger(string name, int value) { SetInteger(StringToHash(name), value); }
-        public int GetInteger(int id) { return (int)GetFloat(id); }
-        public int GetInteger(string name) { return GetInteger(StringToHash(name)); }
-        public void SetFloat(int id, float value) { parameters[id] = value; }
-        public void SetFloat(string name, float value) { SetFloat(StringToHash(name), value); }
-        public float GetFloat(int id) { float v; return parameters.TryGetValue(id, out v) ? v : 0f; }
-        public float GetFloat(string name) { return GetFloat(StringToHash(name)); }
-        public void SetBool(int id, bool value) { parameters[id] = value ? 1f : 0f; }
-        public void SetBool(string name, bool value) { SetBool(StringToHash(name), value); }
-        public bool GetBool(int id) { return GetFloat(id) != 0f; }
-        public bool GetBool(string name) { return GetBool(StringToHash(name)); }
+        /// <summary>Read by the transition conditions.</summary>
+        public int GetInteger(int id) { int v; return parameters.TryGetValue(id, out v) ? v : 0; }
 
         /// <summary>Host/test set-up: adds a controller state. The first one added is the default state.</summary>
         public State AddState(string name, string tag, float length)
@@ -126,37 +105,18 @@ namespace UnityEngine
             transitions.Add(new Transition { from = from, to = to, duration = duration, condition = condition });
         }
 
-        /// <summary>Jumps to a state at once.</summary>
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0f)
-        {
-            State target = Find(stateName);
-            if (target == null) return;
-            current = target;
-            currentTime = normalizedTime;
-            next = null;
-        }
-
-        /// <summary>Starts a transition to a state over a duration given as a fraction of the target's length.</summary>
-        public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = 0f)
-        {
-            State target = Find(stateName);
-            if (target == null) return;
-            StartTransition(target, transitionDuration * target.length);
-            nextTime = normalizedTime;
-        }
-
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             EnsureDefault();
             return layerIndex != 0 || current == null ? new AnimatorStateInfo()
-                : new AnimatorStateInfo(current.name, current.tag, current.length, currentTime);
+                : new AnimatorStateInfo(current.name, current.tag, currentTime);
         }
 
         /// <summary>All zeros when not in transition.</summary>
         public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex)
         {
             return layerIndex != 0 || next == null ? new AnimatorStateInfo()
-                : new AnimatorStateInfo(next.name, next.tag, next.length, nextTime);
+                : new AnimatorStateInfo(next.name, next.tag, nextTime);
         }
 
         public bool IsInTransition(int layerIndex)
@@ -175,7 +135,7 @@ namespace UnityEngine
             if (!gameObject.activeInHierarchy) return;
             EnsureDefault();
             if (current == null) return;
-            float dt = deltaTime * speed;
+            float dt = deltaTime;
             if (next == null)
             {
                 foreach (Transition t in transitions)
@@ -209,24 +169,7 @@ namespace UnityEngine
             }
             deltaPosition = transform.rotation * (velocity * dt);
             rootRotation = transform.rotation * Quaternion.Euler(angular.x * dt, angular.y * dt, angular.z * dt);
-            if (HasReceiver("OnAnimatorMove"))
-            {
-                gameObject.SendMessage("OnAnimatorMove", null, SendMessageOptions.DontRequireReceiver);
-            }
-            else if (applyRootMotion)
-            {
-                transform.position += deltaPosition;
-                transform.rotation = rootRotation;
-            }
-        }
-
-        bool HasReceiver(string message)
-        {
-            foreach (Component c in gameObject.components)
-            {
-                if (c is MonoBehaviour && UnityHost.FindMessage(c.GetType(), message) != null) return true;
-            }
-            return false;
+            gameObject.SendMessage("OnAnimatorMove", null, SendMessageOptions.DontRequireReceiver);
         }
 
         void EnsureDefault()

@@ -17,7 +17,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Plays one clip at a time; the host advances time each frame and stops at the clip end unless looping.
+    /// Plays one clip at a time; the host advances time each frame and stops at the clip end.
     /// PlayOneShot sounds are only recorded.
     /// </summary>
     public class AudioSource : Behaviour
@@ -27,18 +27,13 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public bool loop { get; set; }
         public bool isPlaying { get; private set; }
 
-        /// <summary>Playback position in seconds; a value past the clip end wraps when looping, else clamps to the end.</summary>
+        /// <summary>Playback position in seconds, clamped to the clip.</summary>
         public float time
         {
             get { return position; }
-            set
-            {
-                float length = clip != null ? clip.length : 0f;
-                position = value < 0f ? 0f : value <= length ? value : loop && length > 0f ? value % length : length;
-            }
+            set { position = Mathf.Clamp(value, 0f, clip != null ? clip.length : 0f); }
         }
 
         /// <summary>Host/test extra: the clips passed to PlayOneShot, in order.</summary>
@@ -68,9 +63,7 @@ namespace UnityEngine
         {
             if (!isPlaying) return;
             position += deltaTime;
-            if (position < clip.length) return;
-            if (loop && clip.length > 0f) position %= clip.length;
-            else Stop();
+            if (position >= clip.length) Stop();
         }
     }
 }

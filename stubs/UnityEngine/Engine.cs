@@ -25,27 +25,25 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
     }
 
-    /// <summary>Keyboard, mouse and touch state as fed by the host (UnityHost.KeyDown/KeyUp/SetMouse/SetTouchCount).</summary>
+    /// <summary>Keyboard and mouse state as fed by the host (UnityHost.KeyDown/KeyUp/SetMouse); there is no touch screen.</summary>
     public static class Input
     {
-        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
         internal static readonly bool[] mouseHeld = new bool[3];
 
         /// <summary>Pointer position in pixels, origin bottom-left, y up, z = 0.</summary>
         public static Vector3 mousePosition { get; internal set; }
-        public static int touchCount { get; internal set; }
+        public static int touchCount { get { return 0; } }
 
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         /// <summary>True only in the frame the key went down.</summary>
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
         public static bool GetMouseButton(int button) { return mouseHeld[button]; }
     }
 
     /// <summary>Key codes, with Unity's values.</summary>
     public enum KeyCode
     {
-        None = 0,
         Return = 13,
         Alpha1 = 49,
         LeftBracket = 91,
@@ -71,7 +69,6 @@ namespace UnityEngine
     public enum CursorMode
     {
         Auto = 0,
-        ForceSoftware = 1,
     }
 
     /// <summary>Cursor image; the stand-in only keeps the last SetCursor call.</summary>

@@ -14,10 +14,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         bool active = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -39,11 +35,6 @@ namespace UnityEngine
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
-        public Camera camera { get { return GetComponent<Camera>(); } }
-        public Light light { get { return GetComponent<Light>(); } }
-        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
         /// <summary>
         /// Activating runs Awake (first time) and OnEnable on the subtree's components; deactivating runs OnDisable
@@ -66,11 +57,6 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             return components.Find(c => type.IsInstanceOfType(c));
-        }
-
-        public Component GetComponent(string type)
-        {
-            return components.Find(c => c.GetType().Name == type);
         }
 
         /// <summary>Components on this object and its active descendants, depth-first, self first.</summary>
@@ -159,8 +145,6 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
         }
-
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
         /// <summary>Samples a clip onto the object. Poses are not modelled by the stand-in, so no state changes.</summary>
         public void SampleAnimation(AnimationClip clip, float time)

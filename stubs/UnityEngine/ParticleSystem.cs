@@ -1,5 +1,5 @@
 // Stand-in for Unity 4's ParticleSystem: an emission switch, a playing flag and a list of live particles that scripts
-// read and write back. Particles are not simulated; Emit adds them.
+// read and write back. Particles are not simulated, so none are emitted.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -16,24 +16,10 @@ namespace UnityEngine
 
         public bool enableEmission { get; set; } = true;
         public bool isPlaying { get; private set; }
-        public float startSize { get; set; } = 1f;
-        public Color startColor { get; set; } = new Color(1f, 1f, 1f, 1f);
+
         public void Play()
         {
             isPlaying = true;
-        }
-
-        /// <summary>Adds count particles with the start size and colour.</summary>
-        public void Emit(int count)
-        {
-            Color c = startColor;
-            Color32 color = new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a));
-            for (int i = 0; i < count; i++) live.Add(new Particle { size = startSize, color = color });
-        }
-
-        static byte ToByte(float channel)
-        {
-            return (byte)(Mathf.Clamp01(channel) * 255f);
         }
 
         /// <summary>Copies up to particles.Length live particles and returns how many were copied.</summary>

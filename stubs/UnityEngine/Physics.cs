@@ -3,7 +3,7 @@
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
+    public enum ForceMode { Impulse = 1 }
 
     public struct Ray
     {
@@ -17,8 +17,8 @@ namespace UnityEngine
             rayDirection = direction.normalized;
         }
 
-        public Vector3 origin { get { return rayOrigin; } set { rayOrigin = value; } }
-        public Vector3 direction { get { return rayDirection; } set { rayDirection = value.normalized; } }
+        public Vector3 origin { get { return rayOrigin; } }
+        public Vector3 direction { get { return rayDirection; } }
 
         public Vector3 GetPoint(float distance)
         {
@@ -26,12 +26,12 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Result of a raycast; settable so tests can hand one to the game directly.</summary>
+    /// <summary>Result of a raycast.</summary>
     public struct RaycastHit
     {
-        public Vector3 point { get; set; }
-        public float distance { get; set; }
-        public Collider collider { get; set; }
+        public Vector3 point { get; internal set; }
+        public float distance { get; internal set; }
+        public Collider collider { get; internal set; }
     }
 
     /// <summary>A collider without a shape of its own; it is never hit by a ray.</summary>
@@ -47,16 +47,15 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A box collider: center and size in local units, scaled by lossyScale; the rotation is ignored.</summary>
+    /// <summary>A box centred on the object: size in local units, scaled by lossyScale; the rotation is ignored.</summary>
     public class BoxCollider : Collider
     {
-        public Vector3 center { get; set; }
         public Vector3 size { get; set; } = new Vector3(1f, 1f, 1f);
 
         internal override bool Intersect(Ray ray, float maxDistance, out float distance)
         {
             Vector3 scale = transform.lossyScale;
-            Vector3 c = transform.position + Vector3.Scale(center, scale);
+            Vector3 c = transform.position;
             Vector3 half = Vector3.Scale(size, scale) * 0.5f;
             float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
             float[] mid = { c.x, c.y, c.z }, ext = { Mathf.Abs(half.x), Mathf.Abs(half.y), Mathf.Abs(half.z) };
@@ -106,28 +105,20 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A rigid body moved by the host once per frame before Update: gravity and velocity, unless kinematic or asleep.
+    /// A rigid body of mass 1 moved by the host once per frame before Update: gravity and velocity, unless asleep.
     /// </summary>
     public class Rigidbody : Component
     {
         bool sleeping;
 
         public Vector3 velocity { get; set; }
-        public float mass { get; set; } = 1f;
         public bool useGravity { get; set; } = true;
-        public bool isKinematic { get; set; }
 
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
+        /// <summary>An impulse (the only mode the game uses): adds force / mass to the velocity and wakes the body.</summary>
+        public void AddForce(Vector3 force, ForceMode mode)
         {
             sleeping = false;
-            float dt = Time.deltaTime;
-            switch (mode)
-            {
-                case ForceMode.Force: velocity += force * (dt / mass); break;
-                case ForceMode.Impulse: velocity += force * (1f / mass); break;
-                case ForceMode.VelocityChange: velocity += force; break;
-                case ForceMode.Acceleration: velocity += force * dt; break;
-            }
+            velocity += force;
         }
 
         public void Sleep()
@@ -137,7 +128,7 @@ namespace UnityEngine
 
         internal void HostStep(float deltaTime)
         {
-            if (isKinematic || sleeping || !gameObject.activeInHierarchy) return;
+            if (sleeping || !gameObject.activeInHierarchy) return;
             if (useGravity) velocity += Physics.gravity * deltaTime;
             transform.position += velocity * deltaTime;
         }

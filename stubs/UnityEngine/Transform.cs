@@ -29,7 +29,11 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
-            set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
+            set
+            {
+                value = Quaternion.Normalize(value);
+                localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
+            }
         }
 
         /// <summary>World scale, approximated as the product of the local scales (rotation ignored).</summary>
@@ -40,7 +44,6 @@ namespace UnityEngine
 
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
 
         /// <summary>The parent; setting it keeps the world position, rotation and scale.</summary>
         public Transform parent
@@ -52,8 +55,6 @@ namespace UnityEngine
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index) { return children[index]; }
-
-        public void SetParent(Transform newParent) { SetParent(newParent, true); }
 
         /// <summary>Re-parents (appended as the last child); the activation of the subtree follows the new parent.</summary>
         public void SetParent(Transform newParent, bool worldPositionStays)

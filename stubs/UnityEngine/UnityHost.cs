@@ -15,7 +15,7 @@ namespace UnityEngine
     public static class UnityHost
     {
         /// <summary>Unscaled seconds per frame.</summary>
-        public static float FrameDeltaTime = 1f / 60f;
+        public const float FrameDeltaTime = 1f / 60f;
         /// <summary>True: exceptions thrown by game messages propagate (tests). False: logged, as Unity does.</summary>
         public static bool RethrowExceptions = true;
 
@@ -67,7 +67,6 @@ namespace UnityEngine
             ClearInputEdges();
             Array.Clear(Input.mouseHeld, 0, 3);
             Input.mousePosition = Vector3.zero;
-            Input.touchCount = 0;
             mouseButton = false;
             Screen.width = screenWidth;
             Screen.height = screenHeight;
@@ -240,7 +239,7 @@ namespace UnityEngine
 
         /// <summary>Presses a key; GetKey/GetKeyDown see it from the next Frame().</summary>
         public static void KeyDown(KeyCode key) { keyEvents.Add(new KeyValuePair<KeyCode, bool>(key, true)); }
-        /// <summary>Releases a key; GetKeyUp sees it in the next Frame().</summary>
+        /// <summary>Releases a key; GetKey stops seeing it from the next Frame().</summary>
         public static void KeyUp(KeyCode key) { keyEvents.Add(new KeyValuePair<KeyCode, bool>(key, false)); }
 
         /// <summary>Moves the pointer at once (pixels, y up); the left button state takes effect in the next Frame().</summary>
@@ -250,9 +249,7 @@ namespace UnityEngine
             mouseButton = leftButtonDown;
         }
 
-        public static void SetTouchCount(int count) { Input.touchCount = count; }
-
-        /// <summary>Registers an asset for Resources.Load under its path (e.g. "Sounds/door").</summary>
+        /// <summary>Registers an asset for Resources.Load under its path (e.g. "4/kurek_mocowanie").</summary>
         public static void AddResource(string path, Object asset) { Resources.assets[path] = asset; }
 
         /// <summary>Non-destroyed components of type T in creation order.</summary>
@@ -280,9 +277,13 @@ namespace UnityEngine
         {
             foreach (var e in keyEvents)
             {
-                if (e.Value ? Input.held.Add(e.Key) : Input.held.Remove(e.Key))
+                if (!e.Value)
                 {
-                    (e.Value ? Input.down : Input.up).Add(e.Key);
+                    Input.held.Remove(e.Key);
+                }
+                else if (Input.held.Add(e.Key))
+                {
+                    Input.down.Add(e.Key);
                 }
             }
             keyEvents.Clear();
@@ -292,7 +293,6 @@ namespace UnityEngine
         static void ClearInputEdges()
         {
             Input.down.Clear();
-            Input.up.Clear();
         }
 
         /// <summary>

@@ -244,8 +244,8 @@ public class AnimationTests
     public void AnimationPlaySfx_PlaysTheNamedSoundOrItsPlayer_FromNpcOnlyWhileItsClipLeads()
     {
         Stage.Begin();
-        UnityHost.AddResource("Sounds/4/kurek_mocowanie", new AudioClip("kurek", 1f));
-        UnityHost.AddResource("Sounds/4/krok", new AudioClip("krok", 1f));
+        UnityHost.AddResource("4/kurek_mocowanie", new AudioClip("kurek", 1f));
+        UnityHost.AddResource("4/krok", new AudioClip("krok", 1f));
         GameObject tap = Animated("tap", Clip("turn", 1f, WrapMode.Once, Event("PlaySfx", 0.2f, 1), Event("PlaySfx", 0.25f, 0)));
         tap.AddComponent<AnimationPlaySfx>().clipName = new[] { "4/nothing", "4/kurek_mocowanie" };
         GameObject box = Animated("box", Clip("shake", 1f, WrapMode.Once, Event("PlaySfx", 0.2f, 0)));

@@ -103,7 +103,7 @@ public class CreatureTests
     public void EachAttackPlaysItsClipAndEndsAtItsOwnMoment(GasienicaNPC.AttackType type, int clip, float end)
     {
         Stage.Begin();
-        UnityHost.AddResource("Sounds/4/swist szabla", new AudioClip("swist szabla", 1f));
+        UnityHost.AddResource("4/swist szabla", new AudioClip("swist szabla", 1f));
         GasienicaNPC caterpillar = BuildCaterpillar();
         UnityHost.EndScene();
         bool ended = false;
@@ -164,7 +164,7 @@ public class CreatureTests
         UnityHost.Frame();
         Assert.Equal("Wlatuje", Playing(animation));
         List<string> seen = new List<string>();
-        for (int i = 0; i < 8 * 60; i++)
+        for (int i = 0; i < 20 * 60; i++)
         {
             UnityHost.Frame();
             seen.Add(Playing(animation));

@@ -48,7 +48,7 @@ public class KuchniaRuryTests
     {
         Stage.Begin();
         AdventureManager.Instance.SetVariable(30197, savedSocket);
-        UnityHost.AddResource("Sounds/4/kurek_mocowanie", new AudioClip("kurek_mocowanie", 1f));
+        UnityHost.AddResource("4/kurek_mocowanie", new AudioClip("kurek_mocowanie", 1f));
         CutsceneManager cm = new GameObject("Cutscenes").AddComponent<CutsceneManager>();
         rec = cm.gameObject.AddComponent<Rec>();
         new GameObject("Cursor").AddComponent<CursorScript>();
@@ -61,6 +61,7 @@ public class KuchniaRuryTests
         scene.gameUI = gui.AddComponent<SuperGui>();
         scene.gameUI.InputBlocker = gui.AddComponent<BoxCollider>();
         scene.gameUI.backPack = gui.AddComponent<GuiBackpack>();
+        gui.AddComponent<BroadcastCollider>();
         scene.gameUI.backPack.button = gui.AddComponent<ButtonBase>();
         scene.gameUI.hintManager = new GameObject("Hints").AddComponent<GuiHintManager>();
         dragHint = scene.gameUI.hintManager.dragHint = new GameObject("DragHint");

@@ -152,24 +152,21 @@ public class MenuTests : IDisposable
         }
     }
 
-    [Theory]
-    [InlineData(false, Screens.Main)]
-    [InlineData(true, Screens.TheEnd)]
-    public void MenuStart_DropsTheManagerScansSlotsAndEntersTheStartScreen(bool isTheEnd, Screens start)
+    [Fact]
+    public void MenuStart_DropsTheManagerScansSlotsAndEntersTheStartScreen()
     {
         WriteSave(0, 3, Location.Kuchnia);
         Build();
         AdventureManager.Instance.SetVariable(30265, 1);
-        ViolettMenuScene.IsTheEnd = isTheEnd;
         UnityHost.EndScene();
         Assert.Equal(0, AdventureManager.Instance.GetVariable(30265));
         Assert.True(scene.SaveGames[0].exists);
 
         UnityHost.Frame();
-        Assert.Equal(start, scene.CurrentScreen);
+        Assert.Equal(Screens.Main, scene.CurrentScreen);
         for (int i = 0; i < 8; i++)
         {
-            Assert.Equal(i == (int)start, Shown((Screens)i));
+            Assert.Equal(i == (int)Screens.Main, Shown((Screens)i));
         }
         Assert.False(scene.buyMusic.gameObject.activeSelf);
         Assert.Equal(AdventureItemHintIcon.Hand, scene.feLogo.cursor);
@@ -314,6 +311,11 @@ public class MenuTests : IDisposable
         UnityHost.Frame();
         Material image = theEnd.renderer.material;
         Assert.False(ViolettMenuScene.IsTheEnd);
+        Assert.Equal(Screens.TheEnd, scene.CurrentScreen);
+        for (int i = 0; i < 8; i++)
+        {
+            Assert.Equal(i == (int)Screens.TheEnd, Shown((Screens)i));
+        }
         Assert.Equal(0f, image.color.a);
         UnityHost.Seconds(2f);
         Assert.InRange(image.color.a, 0.3f, 0.6f);

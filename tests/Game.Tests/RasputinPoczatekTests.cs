@@ -166,10 +166,7 @@ public class RasputinPoczatekTests
         Assert.Equal(expected, rec.played);
         for (int i = 0; i < 3; i++)
             Assert.Equal(i == to, portale.portal[i].avaiable[0].enabled);
-        // Away from the third portal the footbridges cannot be clicked, also after re-entry.
-        Assert.Equal(to != 2, !portale.kladka[1].collider.enabled);
-        portale.kladka[1].collider.enabled = true;
-        portale.kladka[1].OnEnter(true);
+        // Away from the third portal the footbridges cannot be clicked.
         Assert.Equal(to != 2, !portale.kladka[1].collider.enabled);
     }
 
@@ -231,6 +228,7 @@ public class RasputinPoczatekTests
         gui.InputBlocker = Go("Blocker", new Vector3(0f, 100f, 0f)).AddComponent<BoxCollider>();
         gui.backPack = Go("Backpack", new Vector3(0f, 102f, 0f)).AddComponent<GuiBackpack>();
         gui.backPack.gameObject.AddComponent<BoxCollider>();
+        gui.backPack.gameObject.AddComponent<BroadcastCollider>();
         gui.backPack.button = gui.backPack.gameObject.AddComponent<ButtonBase>();
         gui.tasks = ui.AddComponent<GuiTaskQueue>();
         gui.inventory = ui.AddComponent<GuiInventory>();

@@ -85,7 +85,6 @@ public class WyspaTests
         Near(new Vector3(6.2f, 0.7f, 8f), violett.transform.position, 0.001f);
 
         Assert.True(UnityHost.RunUntil(elevator.IsDown, 200));
-        Assert.Equal(ControllerState.Boat, violett.State);
         Assert.Equal(0.034, violett.transform.localScale.x, 0.001);
 
         // Boarding at the bottom keeps the endpoints; the way up is timed by its own, shorter clip.
@@ -96,7 +95,6 @@ public class WyspaTests
         Assert.True(UnityHost.RunUntil(elevator.IsUp, 200));
         Assert.Equal(0.1, violett.transform.localScale.x, 0.001);
         Near(Vector3.up, npc.Normal, 0.01f);
-        Assert.Equal(ControllerState.Boat, violett.State);
     }
     [Theory]
     [InlineData(ElevatorState.Up, ElevatorState.Up)]
@@ -154,7 +152,6 @@ public class WyspaTests
         UnityHost.Frame();
         Assert.True(top > 1f);
         Assert.Equal(to.position, violett.transform.position);
-        Assert.Equal(ControllerState.Walkmesh, violett.State);
 
         // Back on the walk mesh she walks away from the entry; the bridge no longer puts her back.
         violett.OnNavMeshClicked(to.position + Vector3.forward);

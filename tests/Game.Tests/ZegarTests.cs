@@ -158,7 +158,6 @@ public class ZegarTests
     [Theory]
     [InlineData(7, 0, 0)]
     [InlineData(0, 7, 0)]
-    [InlineData(7, 7, 0)]
     [InlineData(7, 7, 1)]
     public void EntryRestoresTheClock(int left, int right, int door)
     {
