@@ -66,7 +66,7 @@ static class Program
 
         // One screen per MenuScreens value, in enum order; each shows its children while it is current.
         scene.menuScreen = new MenuScreen[8];
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < scene.menuScreen.Length; i++)
         {
             GameObject go = new GameObject(((Screens)i).ToString());
             MenuScreen screen = i == (int)Screens.Load ? go.AddComponent<MenuScreen_3>()

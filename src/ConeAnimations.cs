@@ -40,11 +40,11 @@ public class ConeAnimations : AnimationHandler
     /// </summary>
     public void ToReleased()
     {
-        AnimationState state = animation[ReleaseClipName];
+        AnimationState state = Anim[ReleaseClipName];
         state.enabled = true;
         state.weight = 1f;
         state.normalizedTime = 1f;
-        animation.Sample();
+        Anim.Sample();
         state.enabled = false;
     }
 

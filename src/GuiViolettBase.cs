@@ -35,10 +35,10 @@ public class GuiViolettBase : MonoBehaviour
             return;
         }
         Vector3 target = this.destination.position;
-        bool arrived = Mathf.Abs(target.x - base.transform.position.x) < min && Mathf.Abs(target.y - base.transform.position.y) < min;
+        Vector3 position = base.transform.position;
+        bool arrived = Mathf.Abs(target.x - position.x) < min && Mathf.Abs(target.y - position.y) < min;
         if (this.movement == GuiViolettBase.Movement.lerp)
         {
-            Vector3 position = base.transform.position;
             position.x = Mathf.Lerp(position.x, target.x, 10f * Time.deltaTime);
             position.y = Mathf.Lerp(position.y, target.y, 10f * Time.deltaTime);
             base.transform.position = position;

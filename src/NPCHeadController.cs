@@ -44,7 +44,7 @@ public class NPCHeadController : MonoBehaviour
         {
             if (weight <= 0f)
                 look = pose;
-            look = Quaternion.Slerp(look, LookRotationTo(TargetTransform), step);
+            look = Quaternion.Slerp(look, LookRotationTo(bone, TargetTransform), step);
             weight = Mathf.Min(1f, weight + step);
         }
         else
@@ -57,9 +57,8 @@ public class NPCHeadController : MonoBehaviour
         hasWritten = true;
     }
 
-    private Quaternion LookRotationTo(Transform target)
+    private Quaternion LookRotationTo(Transform bone, Transform target)
     {
-        Transform bone = head != null ? head : transform;
         Vector3 direction = target.position - bone.position;
         return direction.sqrMagnitude > 0f ? Quaternion.LookRotation(direction, Vector3.up) : bone.rotation;
     }

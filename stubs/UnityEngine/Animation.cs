@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -78,7 +79,6 @@ namespace UnityEngine
         float stateTime;
         float stateWeight;
 
-        internal Animation owner;
         /// <summary>The state a queued clone was made from; null for ordinary states.</summary>
         internal AnimationState queuedFrom;
         internal float queuedFade;
@@ -90,9 +90,8 @@ namespace UnityEngine
         /// <summary>Set by CrossFade on the states it fades out: they stop when the weight reaches 0.</summary>
         internal bool stopWhenFaded;
 
-        internal AnimationState(Animation owner, string name, AnimationClip clip)
+        internal AnimationState(string name, AnimationClip clip)
         {
-            this.owner = owner;
             this.name = name;
             this.clip = clip;
             speed = 1f;
@@ -234,7 +233,7 @@ namespace UnityEngine
         public void AddClip(AnimationClip clip, string newName)
         {
             AnimationState old = FindState(newName);
-            AnimationState state = new AnimationState(this, newName, clip);
+            AnimationState state = new AnimationState(newName, clip);
             if (old != null) states[states.IndexOf(old)] = state;
             else states.Add(state);
         }
@@ -302,7 +301,7 @@ namespace UnityEngine
         {
             AnimationState original = Require(name);
             if (original == null) return null;
-            AnimationState clone = new AnimationState(this, name + QueuedSuffix, original.clip);
+            AnimationState clone = new AnimationState(name + QueuedSuffix, original.clip);
             clone.wrapMode = original.wrapMode;
             clone.speed = original.speed;
             clone.layer = original.layer;
@@ -472,14 +471,8 @@ namespace UnityEngine
                     if (inside) hits.Add(new KeyValuePair<float, AnimationEvent>(t, e));
                 }
             }
-            // Stable sort keeps same-time events in clip order.
-            List<KeyValuePair<float, AnimationEvent>> ordered = new List<KeyValuePair<float, AnimationEvent>>();
-            foreach (KeyValuePair<float, AnimationEvent> h in hits)
-            {
-                int i = ordered.Count;
-                while (i > 0 && (forward ? ordered[i - 1].Key > h.Key : ordered[i - 1].Key < h.Key)) i--;
-                ordered.Insert(i, h);
-            }
+            // OrderBy is stable: same-time events keep clip order.
+            IEnumerable<KeyValuePair<float, AnimationEvent>> ordered = forward ? hits.OrderBy(h => h.Key) : hits.OrderByDescending(h => h.Key);
             foreach (KeyValuePair<float, AnimationEvent> h in ordered) SendEvent(h.Value);
         }
 

@@ -186,7 +186,6 @@ namespace UnityEngine
 
         void StartTransition(State target, float duration)
         {
-            EnsureDefault();
             next = target;
             nextTime = 0f;
             transitionTime = 0f;

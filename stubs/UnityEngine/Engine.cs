@@ -71,18 +71,14 @@ namespace UnityEngine
         Auto = 0,
     }
 
-    /// <summary>Cursor image; the stand-in only keeps the last SetCursor call.</summary>
+    /// <summary>Cursor image; the stand-in only keeps the texture of the last SetCursor call.</summary>
     public static class Cursor
     {
         internal static Texture2D texture;
-        internal static Vector2 hotspot;
-        internal static CursorMode mode;
 
         public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode)
         {
             Cursor.texture = texture;
-            Cursor.hotspot = hotspot;
-            mode = cursorMode;
         }
     }
 
