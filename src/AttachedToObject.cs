@@ -70,10 +70,13 @@ public abstract class AttachedToObject : MonoBehaviour
     }
 
     /// <summary>
-    /// Boarding: the curve mover waits until the sequence switches it on, and updates start.
+    /// Boarding: she stops walking and her controller is off until the ride hands her back (OnGoingOutFinished,
+    /// WyspaController.AttachToWalkmesh); the curve mover waits until the sequence switches it on, and updates start.
     /// </summary>
     public virtual void StartInSequence()
     {
+        ViolettController.Reset();
+        ViolettController.DisableController();
         if (CurveMover != null)
         {
             CurveMover.enabled = false;

@@ -43,6 +43,8 @@ public class RuryScene : AdventureScene
     public override void Start()
     {
         base.Start();
+        // Her ledge is the one she last landed on.
+        controller.Initialize(AdventureManager.Instance.GetVariable(30406), controller.ladderPosition);
         follower.SetOnTarget();
     }
     #endregion

@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The caterpillar's fight (job 24) and the fly (job 25). The spider fight's driver and the fly's owner are scene data
-/// not in the scripts, so the tests make their calls.
+/// The caterpillar's fight (job 24) and the fly (job 25). The spider fight is driven by cutscene data, which the tests
+/// register; the fly's owner is scene data not in the scripts, so the tests make its calls.
 /// </summary>
 public class CreatureTests
 {
@@ -54,6 +54,19 @@ public class CreatureTests
         return path;
     }
 
+    /// <summary>Plays a cutscene whose steps call the caterpillar's methods with the spider's path, as the fight's data does.</summary>
+    static void Fight(GasienicaNPC caterpillar, PajakPath path, params string[] methods)
+    {
+        int id = 100 + CutsceneManager.Instance.cutscenes.Count;
+        CutsceneManager.Instance.cutscenes.Add(new Cutscene
+        {
+            id = id,
+            steps = methods.Select(m => new Cutscene.Step { target = caterpillar, method = m, objectParam = path }).ToArray(),
+        });
+        CutsceneManager.Instance.PlayCutscene(id);
+        UnityHost.Frame();
+    }
+
     [Fact]
     public void CaterpillarFightsTheSpidersAndSheathesHerWeaponOnceTheLastAttackEnds()
     {
@@ -63,15 +76,20 @@ public class CreatureTests
         Assert.Equal(-1, caterpillar.OnBeforeEnter(true));
         int ended = 0;
         caterpillar.onAttackEnd += () => ended++;
-        caterpillar.CombatPhase();
+        Fight(caterpillar, null, "CombatPhase");
         UnityHost.Frame();
         Assert.True(caterpillar.animation.IsPlaying("CombatIdle1"));
 
         PajakPath both = Path(GasienicaNPC.AttackType.Thrust1 | GasienicaNPC.AttackType.Stab1);
-        Assert.Equal(new[] { GasienicaNPC.AttackType.Thrust1, GasienicaNPC.AttackType.Stab1 },
-            Enumerable.Range(0, 20).Select(i => caterpillar.ChooseAttack(both)).Distinct().OrderBy(t => t));
-        Assert.Equal(GasienicaNPC.AttackType.Stab1, caterpillar.ChooseAttack(Path(GasienicaNPC.AttackType.Stab1)));
-        caterpillar.Attack();
+        HashSet<GasienicaNPC.AttackType> chosen = new HashSet<GasienicaNPC.AttackType>();
+        for (int i = 0; i < 20; i++)
+        {
+            Fight(caterpillar, both, "ChooseAttack");
+            chosen.Add(caterpillar.attackType);
+        }
+        Assert.Equal(new[] { GasienicaNPC.AttackType.Thrust1, GasienicaNPC.AttackType.Stab1 }, chosen.OrderBy(t => t));
+        Fight(caterpillar, Path(GasienicaNPC.AttackType.Stab1), "ChooseAttack", "Attack");
+        Assert.Equal(GasienicaNPC.AttackType.Stab1, caterpillar.attackType);
         Assert.True(UnityHost.RunUntil(() => ended == 1, 120));
         Assert.True(caterpillar.weapon.activeSelf);
         Assert.False(CutsceneManager.Instance.IsPlaying);
@@ -79,16 +97,15 @@ public class CreatureTests
         // The next spider comes once she is back in her idles. It is beaten mid-attack: the attack finishes first,
         // then the closing cutscene plays.
         Assert.True(UnityHost.RunUntil(() => !caterpillar.animation.IsPlaying(AttackClips[3]), 120));
-        caterpillar.ChooseAttack(Path(GasienicaNPC.AttackType.Stab1));
-        caterpillar.Attack();
+        Fight(caterpillar, Path(GasienicaNPC.AttackType.Stab1), "ChooseAttack", "Attack");
         UnityHost.Seconds(0.1f);
-        caterpillar.PajakiDisable();
-        UnityHost.Frame();
+        Fight(caterpillar, null, "PajakiDisable");
         Assert.Equal(1, ended);
         Assert.False(CutsceneManager.Instance.IsPlaying);
         Assert.True(caterpillar.weapon.activeSelf);
         Assert.True(UnityHost.RunUntil(() => ended == 2, 120));
         Assert.True(CutsceneManager.Instance.IsPlaying);
+        UnityHost.Frame();
         Assert.False(caterpillar.weapon.activeSelf);
         UnityHost.Seconds(1f);
         Assert.True(caterpillar.faja.activeSelf);
@@ -108,11 +125,8 @@ public class CreatureTests
         UnityHost.EndScene();
         bool ended = false;
         caterpillar.onAttackEnd += () => ended = true;
-        caterpillar.CombatPhase();
-        UnityHost.Frame();
-
-        caterpillar.ChooseAttack(Path(type));
-        caterpillar.Attack();
+        Fight(caterpillar, null, "CombatPhase");
+        Fight(caterpillar, Path(type), "ChooseAttack", "Attack");
         Assert.True(UnityHost.RunUntil(() => ended, 120));
         Assert.True(caterpillar.animation.IsPlaying(AttackClips[clip]));
         Assert.InRange(caterpillar.animation[AttackClips[clip]].normalizedTime, end, end + 0.04f);
@@ -126,10 +140,10 @@ public class CreatureTests
         Stage.Begin();
         GasienicaNPC caterpillar = BuildCaterpillar();
         UnityHost.EndScene();
-        caterpillar.CombatPhase();
-        UnityHost.Frame();
-        caterpillar.PajakiDisable();
+        Fight(caterpillar, null, "CombatPhase");
+        Fight(caterpillar, null, "PajakiDisable");
         Assert.True(CutsceneManager.Instance.IsPlaying);
+        UnityHost.Frame();
         Assert.False(caterpillar.weapon.activeSelf);
         UnityHost.Seconds(5f);
         Assert.True(caterpillar.animation.IsPlaying("CombatIdle1"));

@@ -127,6 +127,7 @@ public class KuchniaRuryTests
         Stage.Pointer(away, false);
         Assert.False(AdventureScene.Instance.AllowCutscene);
         Assert.True(UnityHost.RunUntil(() => AdventureScene.Instance.AllowCutscene, 600));
+        UnityHost.Frame();
         Near(Socket0, kurek.transform.position);
         Assert.Equal(0, AdventureManager.Instance.GetVariable(30197));
         Assert.Equal(new[] { 163, 164, 163, 164 }, rec.played);
@@ -155,11 +156,12 @@ public class KuchniaRuryTests
 
     /// <summary>
     /// The pipes room: three ledges (walk surfaces, controller positions 0-2) joined by ladder 0 between 0 and 1,
-    /// the heroine with her scripted animator states, the rope and the firefly.
+    /// the heroine on her saved ledge with her scripted animator states, the rope and the firefly.
     /// </summary>
     static RuryScene Rury(int position, int ladder, out ControllerRury ctrl, out LinaHak rope, out Rec rec)
     {
         Stage.Begin();
+        AdventureManager.Instance.SetVariable(30406, position);
         CutsceneManager cm = new GameObject("Cutscenes").AddComponent<CutsceneManager>();
         rec = cm.gameObject.AddComponent<Rec>();
 
@@ -179,6 +181,7 @@ public class KuchniaRuryTests
         foreach (string timed in new[] { "Turn", "Jump" })
             animator.AddTransition(timed, timed == "Turn" ? "Ladder" : "Idle", 0f, a => a.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1f);
         ctrl = hero.AddComponent<ControllerRury>();
+        ctrl.ladderPosition = ladder;
         ctrl.activeLayers = Enumerable.Range(0, 12).Select(i => new ControllerRury.ActiveLayers { moves = new int[0] }).ToArray();
         ctrl.point = new[]
         {
@@ -207,16 +210,16 @@ public class KuchniaRuryTests
         rope.leftItem = new GameObject("Left").AddComponent<AdventureItem>();
         rope.rightItem = new GameObject("Right").AddComponent<AdventureItem>();
 
-        // Cutscene data: the heroine's push moves the rope partway through 35/36; the catch cutscenes grab it.
+        // Cutscene data: the heroine's push in 35/36 moves the rope; the catch cutscenes grab it;
+        // the ladder cutscene of ladder 0 climbs her.
         foreach (int id in new[] { 35, 36 })
-            Cut(cm, rec, id, 0.5f, Step(rope, "RopeForceMove", 0, 0.3f));
+            Cut(cm, rec, id, 0f, Step(rope, "RopeForceMove", 0, 0f));
         foreach (int id in new[] { 37, 38 })
             Cut(cm, rec, id, 0f, Step(rope, "CatchRope", 0, 0f));
-        foreach (int id in Enumerable.Range(19, 12).Concat(Enumerable.Range(39, 26)).Concat(new[] { 99 }))
+        Cut(cm, rec, 41, 0f, Step(ctrl, "SetPath", 0, 0f));
+        foreach (int id in Enumerable.Range(19, 12).Concat(Enumerable.Range(39, 2)).Concat(Enumerable.Range(42, 23)).Concat(new[] { 99 }))
             Cut(cm, rec, id, 0f);
         UnityHost.EndScene();
-        // The room's entry data places her.
-        ctrl.Initialize(position, ladder);
         UnityHost.Frame();
         Assert.True(UnityHost.RunUntil(() => scene.CanPlayCutscene, 60));
         return scene;
@@ -263,6 +266,7 @@ public class KuchniaRuryTests
         Assert.Contains(37, rec.played);
         Assert.True(UnityHost.RunUntil(() => AdventureManager.Instance.GetVariable(30406) == 10, 600));
         Assert.Equal(10, ctrl.Violett_Position);
+        UnityHost.Frame();
         Assert.Equal(new[] { 29, 39 }, rec.played.Skip(rec.played.Count - 2));
         UnityHost.Frame();
         Assert.True(rope.animation["BujanieLinyStrong"].weight > 0.9f);
@@ -285,6 +289,7 @@ public class KuchniaRuryTests
         Stage.Click(new Vector3(0.6f, -4f, 0f));
         Assert.True(UnityHost.RunUntil(() => ctrl.npcController.state == PathState.Idle, 120));
         Near(new Vector3(0.6f, Ledge0.y, -0.5f), hero.position);
+        UnityHost.Frame();
         Assert.Equal(new[] { 19, 19, 19 }, rec.played);
         UnityHost.RunUntil(() => scene.CanPlayCutscene, 60);
 
@@ -292,9 +297,9 @@ public class KuchniaRuryTests
         Stage.Click(Ledge1);
         Assert.Equal(41, rec.played.Last());
         Assert.NotEqual(PathState.Moving, ctrl.npcController.state);
-        ctrl.SetPath(0);
         Assert.True(UnityHost.RunUntil(() => !ctrl.IsMoving, 300));
         Assert.Equal(1, ctrl.Violett_Position);
+        UnityHost.Frame();
         Near(Ledge1, new Vector3(hero.position.x, hero.position.y, 0f), 0.1f);
         Assert.Equal(20, rec.played.Last());
 
@@ -309,7 +314,7 @@ public class KuchniaRuryTests
     {
         Rury(0, 0, out ControllerRury ctrl, out _, out Rec rec);
         Transform hero = ctrl.transform;
-        ctrl.SetPath(0);
+        Stage.Click(Ledge1);
         UnityHost.Seconds(0.3f);
         Assert.True(ctrl.IsMoving && hero.position.y > Ledge0.y + 0.1f);
 
@@ -319,6 +324,7 @@ public class KuchniaRuryTests
         Assert.True(UnityHost.RunUntil(() => !ctrl.IsMoving, 300));
         Assert.Equal(0, ctrl.Violett_Position);
         Assert.Equal(Ledge0.y, hero.position.y, 3);
-        Assert.Equal(new[] { 19, 19 }, rec.played);
+        UnityHost.Frame();
+        Assert.Equal(new[] { 19, 41, 19 }, rec.played);
     }
 }

@@ -59,9 +59,12 @@ public class RasputinPoczatekTests
     static RasputinNPC rasputin;
     static RasputinScene rasputinScene;
 
+    /// <summary>The Rasputin room; the marked cutscenes record their ids half a second in, when they play whole.</summary>
     static void Rasputin(params int[] marked)
     {
-        Room(marked);
+        Room();
+        foreach (int id in marked)
+            Cue(id, 0.5f, rec, "Mark", id);
         GameObject heroGo = Go("Violett", new Vector3(-3f, 0f, -0.5f));
         AdventureNPC hero = heroGo.AddComponent<AdventureNPC>();
         NPCController walker = heroGo.AddComponent<NPCController>();
@@ -111,6 +114,7 @@ public class RasputinPoczatekTests
         Assert.Equal(new[] { false, true, false }, Portals());
 
         cutscenes.PlayCutscene(100);
+        UnityHost.Seconds(1f);
         Assert.Equal(new[] { 84, 72, 75, 76, 77 }, rec.played);
         Assert.Equal(2, AdventureManager.Instance.GetVariable(30273));
         Assert.Equal(new[] { false, false, true }, Portals());
@@ -139,6 +143,7 @@ public class RasputinPoczatekTests
         rasputin.siorbanie.Play();
         UnityHost.Frame();
         cutscenes.PlayCutscene(201);
+        UnityHost.Frame();
         Assert.True(rasputin.animation.IsPlaying("NopeZHerbata"));
         Assert.Equal(FadeType.FadeOut, rasputin.siorbanie.FadeState);
         UnityHost.Seconds(2.1f);
@@ -162,6 +167,7 @@ public class RasputinPoczatekTests
         UnityHost.EndScene();
         UnityHost.Frame();
         cutscenes.PlayCutscene(100);
+        UnityHost.Seconds(1f);
 
         Assert.Equal(expected, rec.played);
         for (int i = 0; i < 3; i++)
@@ -184,6 +190,7 @@ public class RasputinPoczatekTests
         cutscenes.PlayCutscene(200);
         UnityHost.Seconds(5f);
         cutscenes.PlayCutscene(201);
+        UnityHost.Frame();
         Assert.True(rasputin.animation.IsPlaying("Nope"));
         UnityHost.Seconds(12f);
         Assert.False(rasputin.animation.IsPlaying("Idle3"));
@@ -192,6 +199,7 @@ public class RasputinPoczatekTests
         rasputin.idleBehaviour.StartIdle("Herbata");
         UnityHost.Seconds(0.5f);
         cutscenes.PlayCutscene(201);
+        UnityHost.Frame();
         Assert.True(rasputin.animation.IsPlaying("Nope"));
         Assert.False(rasputin.animation.IsPlaying("NopeZHerbata"));
     }

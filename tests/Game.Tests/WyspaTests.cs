@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The island (Wyspa): the elevator (job 21), the jump bridges (job 22) and the diva's melodies (job 23). Nothing in
-/// the scripts attaches the heroine to what she rides: the island's cutscene data does (AttachViolett, then
-/// StartInSequence and the clip or jump request), so the tests make those calls.
+/// The island (Wyspa): the elevator (job 21), the jump bridges (job 22) and the diva's melodies (job 23). The island's
+/// cutscenes attach the heroine to what she rides (AttachViolett, then StartInSequence and the jump request); the tests
+/// register them as that data, and play the lift's clips as the scene does.
 /// </summary>
 public class WyspaTests
 {
@@ -35,6 +35,31 @@ public class WyspaTests
     }
 
     static Animator Anim(Component c) { return c.GetComponent<Animator>(); }
+
+    /// <summary>
+    /// Plays a cutscene of the island whose steps, at its start, call the ride's methods by name: with the heroine,
+    /// the jump direction, or nothing; the frame it takes runs them.
+    /// </summary>
+    static void Play(AttachedToObject ride, Component violett, ForceJumpDirection direction, params string[] methods)
+    {
+        CutsceneManager manager = CutsceneManager.Instance;
+        if (manager == null)
+            manager = new GameObject("Cutscenes").AddComponent<CutsceneManager>();
+        int id = manager.cutscenes.Count;
+        manager.cutscenes.Add(new Cutscene
+        {
+            id = id,
+            steps = methods.Select(m => new Cutscene.Step
+            {
+                target = ride,
+                method = m,
+                intParam = (int)direction,
+                objectParam = violett.GetComponent<AdventureNPC>(),
+            }).ToArray(),
+        });
+        manager.PlayCutscene(id);
+        UnityHost.Frame();
+    }
 
     /// <summary>A transition taken when CustomAnimation holds the value, or at the end of the source when value is 0.</summary>
     static void Next(Animator a, string from, string to, int value, float duration = 0.1f)
@@ -74,8 +99,7 @@ public class WyspaTests
         elevator.OnBeforeEnter();
         UnityHost.Frame();
 
-        elevator.AttachViolett(npc);
-        elevator.StartInSequence();
+        Play(elevator, npc, 0, "AttachViolett", "StartInSequence");
         elevator.Anim.Play("Winda_w_dol");
         UnityHost.Seconds(1.5f);
         Assert.Equal(0.067, violett.transform.localScale.x, 0.001);
@@ -88,7 +112,7 @@ public class WyspaTests
         Assert.Equal(0.034, violett.transform.localScale.x, 0.001);
 
         // Boarding at the bottom keeps the endpoints; the way up is timed by its own, shorter clip.
-        elevator.AttachViolett(npc);
+        Play(elevator, npc, 0, "AttachViolett");
         elevator.Anim.Play("Winda_w_gore");
         UnityHost.Seconds(1f);
         Assert.Equal(0.067, violett.transform.localScale.x, 0.001);
@@ -136,10 +160,8 @@ public class WyspaTests
         UnityHost.EndScene();
         UnityHost.Frame();
 
-        bridge.AttachViolett(violett.GetComponent<AdventureNPC>());
-        bridge.SetJumpDirection(direction);
+        Play(bridge, violett, direction, "AttachViolett", "SetJumpDirection", "StartInSequence");
         mover.curvePaths.Add(path);
-        bridge.StartInSequence();
         UnityHost.Seconds(0.4f);
         Assert.Equal(from.position, violett.transform.position);
         Assert.True(Anim(violett).GetCurrentAnimatorStateInfo(0).IsTag("jump_start"));
@@ -159,7 +181,7 @@ public class WyspaTests
         Assert.Equal(to.position + Vector3.forward, violett.transform.position);
     }
     [Fact]
-    public void GrasshopperBoatTakesHerToHerSeatAndBackToTheWalkMesh()
+    public void GrasshopperBoatBoardedMidWalkTakesHerToHerSeatAndBackToTheWalkMesh()
     {
         Stage.Begin();
         ViolettController violett = Heroine(Vector3.zero, ("idle", "idle", 1f), ("jump", "jump", 1f), ("turn", "turn", 0.5f),
@@ -181,13 +203,13 @@ public class WyspaTests
         UnityHost.EndScene();
         UnityHost.Frame();
 
-        bridge.AttachViolett(violett.GetComponent<AdventureNPC>());
-        bridge.StartInSequence();
-        bridge.JumpToBoat();
+        // She is still walking away when the ride takes her: only the ride moves her from then on.
+        violett.OnNavMeshClicked(new Vector3(-3f, 0f, 0f));
+        Play(bridge, violett, 0, "AttachViolett", "StartInSequence", "JumpToBoat");
         Assert.True(UnityHost.RunUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsTag("sit"), 300));
         Near(bridge.sitTransform.position, violett.transform.position, 0.05f);
 
-        bridge.JumpFromBoat();
+        Play(bridge, violett, 0, "JumpFromBoat");
         Assert.True(UnityHost.RunUntil(() => animator.GetCurrentAnimatorStateInfo(0).IsTag("idle"), 300));
         UnityHost.Frames(2);
         int delivered = UnityHost.Log.Count;
@@ -216,11 +238,8 @@ public class WyspaTests
         UnityHost.EndScene();
         UnityHost.Frame();
         AdventureNPC npc = violett.GetComponent<AdventureNPC>();
-        elevator.AttachViolett(npc);
-
-        bridge.AttachViolett(npc);
-        bridge.StartInSequence();
-        bridge.JumpToBoat();
+        Play(elevator, npc, 0, "AttachViolett");
+        Play(bridge, npc, 0, "AttachViolett", "StartInSequence", "JumpToBoat");
         Assert.True(UnityHost.RunUntil(() => animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.5f
             && animator.GetCurrentAnimatorStateInfo(0).IsTag("jump"), 120));
         Vector3 tilted = npc.Normal;

@@ -115,6 +115,17 @@ public class ZegarTests
         Stage.Begin();
         ZegarScene scene = BuildRoom();
         Clock clock = scene.Clock;
+        // The left cone's cutscene frees it.
+        CutsceneManager cutscenes = new GameObject("Cutscenes").AddComponent<CutsceneManager>();
+        cutscenes.cutscenes.Add(new Cutscene
+        {
+            id = 1,
+            steps = new[]
+            {
+                new Cutscene.Step { target = clock, method = "OnLeftConeReleased" },
+                new Cutscene.Step { target = clock.m_LeftCone, method = "PlayClip", stringParam = "UwolnienieSzyszki1" },
+            },
+        });
         UnityHost.EndScene();
         UnityHost.Frame();
         string achievement = string.Format(PlatformConstants.ACHIEVEMENT_TEMPLATE, 4);
@@ -126,8 +137,7 @@ public class ZegarTests
         Assert.Equal(0, Vars.GetVariable(30265));
 
         // The left cone's cutscene, then the right cone freed by the worker ant.
-        clock.OnLeftConeReleased();
-        clock.m_LeftCone.PlayClip("UwolnienieSzyszki1");
+        cutscenes.PlayCutscene(1);
         UnityHost.Seconds(1.1f);
         Assert.False(Playing(clock.Pendulum, "Wachadlo"));
         Assert.False(clock.TickingSound.IsPlaying);
