@@ -2,17 +2,24 @@ using UnityEngine;
 
 /// <summary>
 /// Clickable element driven by the input of the BroadcastCollider on its GameObject: each phase
-/// calls its virtual handler and then raises OnClick with the phase.
+/// calls its virtual handler and then raises OnClick with the phase; drag positions are passed on
+/// by OnDrag.
 /// </summary>
 public class ButtonBase : MonoBehaviour
 {
     public event OnButtonClick OnClick;
+
+    /// <summary>
+    /// World-space pointer position, every frame while the button is pressed.
+    /// </summary>
+    public event OnButtonDrag OnDrag;
 
     private bool isEnabled = true;
 
     public virtual void Start()
     {
         GetComponent<BroadcastCollider>().Input += Collider_Input;
+        GetComponent<BroadcastCollider>().DragInput += Collider_DragInput;
     }
 
     public virtual void Initialize()
@@ -67,5 +74,11 @@ public class ButtonBase : MonoBehaviour
 
         if (OnClick != null)
             OnClick(inputPhase, this);
+    }
+
+    private void Collider_DragInput(Vector3 position, BroadcastCollider broadcastCollider)
+    {
+        if (isEnabled && OnDrag != null)
+            OnDrag(position, this);
     }
 }

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Save slot screen: the slots' slider buttons and which slot is focused or dragged.
+/// Save slot screen: fills its slot entries from the scanned saves on entry and updates them every
+/// frame while shown; a click on a slot's slider focuses the slot, a drag on it scrolls the list.
 /// </summary>
 public class MenuScreen_3 : MenuScreen
 {
@@ -30,4 +31,97 @@ public class MenuScreen_3 : MenuScreen
     /// Slider button being dragged, null when none.
     /// </summary>
     public ButtonBase draggedSlot;
+
+    /// <summary>
+    /// Slot entries, indexed by SlotData.slotId like slotSlider.
+    /// </summary>
+    public SlotData[] slots;
+
+    /// <summary>
+    /// Parent of the slot entries; a slider drag moves it along y.
+    /// </summary>
+    public Transform slotList;
+
+    private bool dragStarted;
+    private float dragY;
+
+    public override void Initialize()
+    {
+        base.Initialize();
+
+        for (int i = 0; i < slotSlider.Length; i++)
+        {
+            slotSlider[i].OnClick += Slider_Click;
+            slotSlider[i].OnDrag += Slider_Drag;
+        }
+    }
+
+    public override void OnEnter()
+    {
+        base.OnEnter();
+        // LoadData leaves every slot unfocused.
+        focusedId = -1;
+
+        foreach (SlotData slot in slots)
+        {
+            slot.Init(this);
+            slot.LoadData(menuScene.SaveGames[slot.slotId]);
+
+            // Only saved games can be loaded.
+            if (mode == Mode.Load && !slot.saveInfo.exists)
+                slot.DisableSlot();
+            else
+                slot.EnableSlot();
+        }
+    }
+
+    private void Update()
+    {
+        if (menuScene.CurrentScreen != ViolettMenuScene.MenuScreens.Load)
+            return;
+
+        foreach (SlotData slot in slots)
+            slot.UpdateSlot();
+    }
+
+    void Slider_Click(InputPhase inputPhase, ButtonBase button)
+    {
+        switch (inputPhase)
+        {
+            case InputPhase.InputBegan:
+                dragStarted = false;
+                break;
+
+            case InputPhase.InputEnded:
+                // A release after a drag only ends the drag; without one the press was a click
+                // that focuses the slider's slot.
+                if (draggedSlot != null)
+                    draggedSlot = null;
+                else
+                    Focus(System.Array.IndexOf(slotSlider, button));
+                break;
+        }
+    }
+
+    void Slider_Drag(Vector3 position, ButtonBase button)
+    {
+        // The press's first step gives the start height; each later step moves the list with the
+        // pointer.
+        if (dragStarted && position.y != dragY)
+        {
+            draggedSlot = button;
+            slotList.position += new Vector3(0f, position.y - dragY, 0f);
+        }
+        dragStarted = true;
+        dragY = position.y;
+    }
+
+    void Focus(int id)
+    {
+        if (focusedId != -1)
+            slots[focusedId].FocusOff();
+
+        focusedId = id;
+        slots[focusedId].FocusOn();
+    }
 }

@@ -14,10 +14,10 @@ public class MenuTests : IDisposable
     readonly string saves = Path.Combine(Path.GetTempPath(), "menu-tests-" + Guid.NewGuid().ToString("N"));
     ViolettMenuScene scene;
     MenuScreen[] screens;
-    Button mainButton, back, slotSlider;
+    Button mainButton, back;
     CreditsAnimation[] captions;
     GameObject theEnd;
-    SlotData slot;
+    MenuScreen_3 load;
 
     public MenuTests()
     {
@@ -96,14 +96,20 @@ public class MenuTests : IDisposable
         scene.menuScreen = screens;
         mainButton = MakeButton("Play", screens[0], Vector3.zero);
 
-        MenuScreen_3 load = (MenuScreen_3)screens[2];
-        slot = Child("Slot", load, Vector3.zero).AddComponent<SlotData>();
-        slot.slotSprite = Visual<Sprite>("SlotSprite", slot);
-        slot.locationText = Visual<SpriteText>("Location", slot);
-        slot.dateText = Visual<SpriteText>("Date", slot);
-        Anim(slot.gameObject, "slot_focus", 0.5f);
-        slotSlider = MakeButton("SlotSlider", load, new Vector3(3f, 0f, 0f));
-        load.slotSlider = new ButtonBase[] { slotSlider };
+        load = (MenuScreen_3)screens[2];
+        load.slotList = Child("SlotList", load, Vector3.zero).transform;
+        load.slots = new SlotData[2];
+        load.slotSlider = new ButtonBase[2];
+        for (int i = 0; i < 2; i++)
+        {
+            SlotData slot = load.slots[i] = Child("Slot" + i, load.slotList, new Vector3(0f, -4f * i, 0f)).AddComponent<SlotData>();
+            slot.slotId = i;
+            slot.slotSprite = Visual<Sprite>("SlotSprite", slot);
+            slot.locationText = Visual<SpriteText>("Location", slot);
+            slot.dateText = Visual<SpriteText>("Date", slot);
+            Anim(slot.gameObject, "slot_focus", 0.5f);
+            load.slotSlider[i] = MakeButton("SlotSlider" + i, slot, SliderOf(i));
+        }
 
         MenuScreen_4 credits = (MenuScreen_4)screens[3];
         back = MakeButton("Back", credits, BackPos);
@@ -139,6 +145,8 @@ public class MenuTests : IDisposable
     }
 
     static Vector3 SecretPos(int i) { return new Vector3(-5f, 3f - 2f * i, 0f); }
+
+    static Vector3 SliderOf(int slot) { return new Vector3(3f, -4f * slot, 0f); }
 
     bool Shown(Screens s) { return screens[(int)s].transform.GetChild(0).gameObject.activeSelf; }
 
@@ -332,54 +340,56 @@ public class MenuTests : IDisposable
     }
 
     [Fact]
-    public void SaveSlotEntry_ShowsLevelAndDate_FadesWithDistance_GreysWhenDisabled_SwitchesItsSlider()
+    public void SaveSlotEntry_EnteringFillsTheSlots_EmptyGreyed_DragScrolls_ClickFocuses()
     {
         WriteSave(0, 3, Location.Kuchnia);
         Build();
         UnityHost.EndScene();
         UnityHost.Frame();
-        MenuScreen_3 load = (MenuScreen_3)screens[2];
         scene.SwitchScreen(Screens.Load);
         UnityHost.Frame();
-        slot.Init(load);
+        SlotData full = load.slots[0], empty = load.slots[1];
+        Assert.Equal("LEVEL: Kitchen", full.locationText.Text);
+        Assert.Equal("2024-05-06 07:08", full.dateText.Text);
+        Assert.Equal("3_LOC_3", full.slotSprite.CurrentFrame);
+        Assert.Equal(0f, full.transform.GetChild(0).localPosition.x);
+        Assert.Equal("EMPTY", empty.locationText.Text);
+        Assert.Equal("", empty.dateText.Text);
+        Assert.Equal("3_SLOTPUSTY", empty.slotSprite.CurrentFrame);
+        Assert.Equal(1f, full.locationText.renderer.material.color.r);
+        Assert.Equal(0.23529412f, empty.locationText.renderer.material.color.r, 5);
+        Assert.Equal(1f - 4f / 11f, empty.dateText.renderer.material.color.a, 4);
 
-        slot.LoadData(scene.SaveGames[0]);
-        Assert.Equal("LEVEL: Kitchen", slot.locationText.Text);
-        Assert.Equal("2024-05-06 07:08", slot.dateText.Text);
-        Assert.Equal("3_LOC_3", slot.slotSprite.CurrentFrame);
-        Assert.Equal(0f, slot.transform.GetChild(0).localPosition.x);
-        slot.LoadData(scene.SaveGames[1]);
-        Assert.Equal("EMPTY", slot.locationText.Text);
-        Assert.Equal("", slot.dateText.Text);
-        Assert.Equal("3_SLOTPUSTY", slot.slotSprite.CurrentFrame);
+        // Dragged 8 up, slot 0 is past 7.2: its slider stays on while it is dragged and goes off after.
+        Stage.Pointer(SliderOf(0), true);
+        Stage.Pointer(SliderOf(0) + Vector3.up * 8f, true);
+        Assert.Same(load.slotSlider[0], load.draggedSlot);
+        Assert.Equal(8f, load.slotList.position.y, 4);
+        Assert.Equal(1f - 8f / 11f, full.Alfa, 4);
+        Assert.True(load.slotSlider[0].collider.enabled);
+        Stage.Pointer(SliderOf(0) + Vector3.up * 8f, false);
+        Assert.Null(load.draggedSlot);
+        Assert.False(load.slotSlider[0].collider.enabled);
+        Stage.Pointer(SliderOf(1) + Vector3.up * 8f, true);
+        Stage.Pointer(SliderOf(1), true);
+        Stage.Pointer(SliderOf(1), false);
+        Assert.True(load.slotSlider[0].collider.enabled);
+        Assert.Equal(-1, load.focusedId);
 
-        slot.transform.position = new Vector3(0f, 5.5f, 0f);
-        slot.UpdateSlot();
-        Assert.Equal(0.5f, slot.Alfa, 4);
-        Assert.Equal(0.5f, slot.slotSprite.renderer.material.color.a, 4);
-        Assert.Equal(0.5f, slot.dateText.renderer.material.color.a, 4);
-        Assert.True(slotSlider.collider.enabled);
-        slot.transform.position = new Vector3(0f, 8f, 0f);
-        load.draggedSlot = slotSlider;
-        slot.UpdateSlot();
-        Assert.True(slotSlider.collider.enabled);
-        load.draggedSlot = null;
-        slot.UpdateSlot();
-        Assert.False(slotSlider.collider.enabled);
-        slot.DisableSlot();
-        slot.UpdateSlot();
-        Assert.Equal(0.23529412f, slot.locationText.renderer.material.color.r, 5);
-
-        AnimationState focus = slot.animation["slot_focus"];
-        slot.FocusOn();
+        // A click focuses its slot; the slot focused before plays the focus clip back, from the end once it has ended.
+        AnimationState focus0 = full.animation["slot_focus"];
+        Stage.Click(SliderOf(1));
+        Assert.Equal(1, load.focusedId);
         UnityHost.Seconds(0.2f);
-        Assert.InRange(focus.time, 0.15f, 0.25f);
-        slot.FocusOff();
-        Assert.True(UnityHost.RunUntil(() => !slot.animation.isPlaying, 15));
-        slot.FocusOff();
-        Assert.Equal(0.5f, focus.time);
-        UnityHost.Frame();
-        Assert.True(focus.time < 0.5f && slot.animation.isPlaying);
+        Assert.InRange(empty.animation["slot_focus"].time, 0.15f, 0.25f);
+        Stage.Click(SliderOf(0));
+        Assert.Equal(0, load.focusedId);
+        Assert.True(UnityHost.RunUntil(() => !empty.animation.isPlaying, 15));
+        UnityHost.Seconds(0.5f);
+        Stage.Click(SliderOf(1));
+        Assert.Equal(1, load.focusedId);
+        Assert.InRange(focus0.time, 0.45f, 0.5f);
+        Assert.True(focus0.enabled && focus0.speed < 0f);
     }
 
     [Fact]
