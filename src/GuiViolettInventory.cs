@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Item strip of the inventory: places each item on the mover's node of its index and marks the item
-/// whose button is pressed as held.
+/// Item strip of the inventory: places each item on the mover's node of its index, marks the item
+/// whose button is pressed as held and turns a drag on the items into the mover's scroll.
 /// </summary>
 public class GuiViolettInventory : GuiInventory
 {
@@ -16,12 +16,17 @@ public class GuiViolettInventory : GuiInventory
     /// </summary>
     public string[] numbers;
 
+    private bool dragStarted;
+    private float dragX;
+    private float dragStep;
+
     private void Start()
     {
         foreach (GuiViolettItem item in this.items)
         {
             GuiViolettItem held = item;
             item.button.OnClick += (inputPhase, button) => this.OnItemInput(inputPhase, held);
+            item.button.OnDrag += this.OnItemDrag;
         }
     }
 
@@ -30,11 +35,34 @@ public class GuiViolettInventory : GuiInventory
         if (inputPhase == InputPhase.InputBegan)
         {
             this.itemHeld = item;
+            // While held the mover neither glides nor snaps; the drag steps scroll it.
+            this.mover.holding = true;
+            this.dragStarted = false;
+            this.dragStep = 0f;
         }
         else if (inputPhase == InputPhase.InputEnded)
         {
             this.itemHeld = null;
+            this.mover.holding = false;
+            // The last step's move goes on as the mover's power, so the strip glides on and snaps to
+            // a slot.
+            this.mover.SetPower(this.dragStep);
         }
+    }
+
+    /// <summary>
+    /// The press's first step gives the start; each later step scrolls the strip by the pointer's
+    /// move along it.
+    /// </summary>
+    private void OnItemDrag(Vector3 position, ButtonBase button)
+    {
+        if (this.dragStarted)
+        {
+            this.dragStep = position.x - this.dragX;
+            this.mover.Scroll(this.dragStep);
+        }
+        this.dragStarted = true;
+        this.dragX = position.x;
     }
 
     /// <summary>
