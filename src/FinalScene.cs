@@ -140,6 +140,10 @@ public class FinalScene : AdventureScene
 
     public void InstantiateViolettHit(Vector3 pos)
     {
+        // A copy of the inactive template, shown at pos and removed 1.2 s later.
+        GameObject hit = Instantiate(violettFireballHit, pos, violettFireballHit.transform.rotation) as GameObject;
+        hit.SetActive(true);
+        Destroy(hit, 1.2f);
     }
 
     public override void EnableInput()

@@ -75,7 +75,7 @@ public class FinalTests
         scene.clickInterceptor = interceptor;
         scene.mainCam = Stage.Camera;
         scene.fireball = fireball;
-        scene.violettFireballHit = new GameObject("Hit");
+        scene.violettFireballHit = new GameObject("Hit").AddComponent<ParticleSystem>().gameObject;
         return scene;
     }
 
@@ -265,16 +265,23 @@ public class FinalTests
         UnityHost.Seconds(1.2f);
         Animation hero = s.violettCtrl.animation;
 
-        // Held longer than the 1 s charge, the ball blows up in her hands; letting go then throws nothing.
+        // Held longer than the 1 s charge, the ball blows up in her hands and a copy of the hit shows there for
+        // 1.2 s; letting go then throws nothing.
         Stage.Pointer(HeroPos(s), true);
-        UnityHost.Seconds(1.1f);
+        Assert.True(UnityHost.RunUntil(() => Object.FindObjectsOfType(typeof(ParticleSystem)).Length > 0, 70));
         FinalViolettFireball ball = Ball();
+        GameObject hit = ((ParticleSystem)Object.FindObjectsOfType(typeof(ParticleSystem))[0]).gameObject;
+        Assert.True(hit.transform.position == ball.transform.position);
+        Assert.False(s.violettFireballHit.activeSelf);
         Assert.True(hero["PlanszaFinal-Hit"].enabled);
         Stage.Pointer(HeroPos(s), false);
         Assert.True(ball.rigidbody.velocity == Vector3.zero);
         UnityHost.Seconds(1.1f);
         Assert.True(ball == null);
         Assert.False(hero["PlanszaFinal-Hit"].enabled);
+        Assert.True(hit.activeSelf);
+        UnityHost.Seconds(0.12f);
+        Assert.True(hit == null);
         ClickRelative(s, -2f);
         UnityHost.Seconds(2.2f);
         Assert.True(HeroPos(s) == L(1));
