@@ -54,6 +54,9 @@ public class MenuScreen_3 : MenuScreen
             slotSlider[i].OnClick += Slider_Click;
             slotSlider[i].OnDrag += Slider_Drag;
         }
+        // Once, while the slots still show their own colours: Init keeps them for UpdateSlot.
+        foreach (SlotData slot in slots)
+            slot.Init(this);
     }
 
     public override void OnEnter()
@@ -64,7 +67,6 @@ public class MenuScreen_3 : MenuScreen
 
         foreach (SlotData slot in slots)
         {
-            slot.Init(this);
             slot.LoadData(menuScene.SaveGames[slot.slotId]);
 
             // Only saved games can be loaded.
