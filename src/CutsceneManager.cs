@@ -2,10 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Plays the room's cutscenes by id, one at a time. PlayCutscene starts one at once, cutting off the one
-/// playing; QueueCutscene waits for the queue. Steps due at the start run inside the starting call, later
-/// ones in Update; a cutscene ends once its length has passed, and the next queued one starts. An id the
-/// room has not registered plays as an empty cutscene.
+/// Plays the room's cutscenes by id. PlayCutscene starts one at once, alongside any that are playing;
+/// QueueCutscene starts one once every cutscene playing or queued before it has ended. No step runs inside
+/// the starting call: steps run in Update when their time comes, those at 0 s in the next Update. A cutscene
+/// ends once its steps have run and its length has passed. An id the room has not registered plays as an
+/// empty cutscene.
 /// </summary>
 public class CutsceneManager : MonoBehaviour
 {
@@ -30,9 +31,17 @@ public class CutsceneManager : MonoBehaviour
     /// </summary>
     public bool cutscenesBlockCursor;
 
-    private Cutscene current;
-    private float currentTime;
-    private int nextStep;
+    /// <summary>
+    /// A cutscene that is playing: its time so far and its next step.
+    /// </summary>
+    private class Playing
+    {
+        public Cutscene cutscene;
+        public float time;
+        public int nextStep;
+    }
+
+    private readonly List<Playing> playing = new List<Playing>();
     private readonly Queue<int> queue = new Queue<int>();
 
     /// <summary>
@@ -41,11 +50,11 @@ public class CutsceneManager : MonoBehaviour
     public float LastCutsceneTime { get; private set; } = float.NegativeInfinity;
 
     /// <summary>
-    /// True from a cutscene's start until the last queued one has ended.
+    /// True while a cutscene plays or is queued.
     /// </summary>
     public bool IsPlaying
     {
-        get { return current != null; }
+        get { return playing.Count > 0 || queue.Count > 0; }
     }
 
     void Awake()
@@ -61,7 +70,8 @@ public class CutsceneManager : MonoBehaviour
 
     public void PlayCutscene(int id)
     {
-        Begin(Find(id));
+        playing.Add(new Playing { cutscene = Find(id) });
+        LastCutsceneTime = Time.time;
     }
 
     /// <summary>
@@ -75,30 +85,30 @@ public class CutsceneManager : MonoBehaviour
             PlayCutscene(id);
             return;
         }
-        if ((current != null && current.id == id) || queue.Contains(id))
+        if (playing.Exists(p => p.cutscene.id == id) || queue.Contains(id))
             return;
         Cutscene cutscene = Find(id);
         if (cutscene.condition >= 0 && AdventureScene.Instance.Evaluator.EvaluateExpression(cutscene.condition) == 0)
             return;
-        Begin(cutscene);
+        PlayCutscene(id);
     }
 
     public void QueueCutscene(int id)
     {
-        if (current == null)
+        if (!IsPlaying)
             PlayCutscene(id);
         else
             queue.Enqueue(id);
     }
 
     /// <summary>
-    /// Stops the playing cutscene and drops the queue; nothing happens when idle.
+    /// Stops every playing cutscene and drops the queue; nothing happens when idle.
     /// </summary>
     public void StopCutscene()
     {
-        if (current == null && queue.Count == 0)
+        if (!IsPlaying)
             return;
-        current = null;
+        playing.Clear();
         queue.Clear();
         LastCutsceneTime = Time.time;
     }
@@ -108,38 +118,26 @@ public class CutsceneManager : MonoBehaviour
         LastCutsceneTime = Time.time;
     }
 
+    /// <summary>
+    /// Runs the due steps of each playing cutscene, ends those that are over and starts the next queued one
+    /// once none plays. A cutscene a step starts gets its first steps in the next Update.
+    /// </summary>
     void Update()
     {
-        if (current == null)
-            return;
-        currentTime += Time.deltaTime;
-        RunSteps();
-        while (current != null && nextStep >= current.steps.Length && currentTime >= current.length)
+        foreach (Playing running in playing.ToArray())
         {
-            current = null;
-            LastCutsceneTime = Time.time;
-            if (queue.Count > 0)
-                Begin(Find(queue.Dequeue()));
+            running.time += Time.deltaTime;
+            Cutscene.Step[] steps = running.cutscene.steps;
+            while (playing.Contains(running) && running.nextStep < steps.Length && steps[running.nextStep].time <= running.time)
+                steps[running.nextStep++].Run();
+            if (playing.Contains(running) && running.nextStep >= steps.Length && running.time >= running.cutscene.length)
+            {
+                playing.Remove(running);
+                LastCutsceneTime = Time.time;
+            }
         }
-    }
-
-    private void Begin(Cutscene cutscene)
-    {
-        current = cutscene;
-        currentTime = 0f;
-        nextStep = 0;
-        LastCutsceneTime = Time.time;
-        RunSteps();
-    }
-
-    /// <summary>
-    /// Runs the due steps; stops when a step has started another cutscene.
-    /// </summary>
-    private void RunSteps()
-    {
-        Cutscene running = current;
-        while (current == running && nextStep < running.steps.Length && running.steps[nextStep].time <= currentTime)
-            running.steps[nextStep++].Run();
+        if (playing.Count == 0 && queue.Count > 0)
+            PlayCutscene(queue.Dequeue());
     }
 
     private Cutscene Find(int id)
