@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// A room. Start, after every Awake, runs the entry: OnInitialize on the scene (which initializes every
-/// AdventureItem and AdventureNPC once), OnBeforeEnter and OnEnter on the scene's objects, then the room's
-/// input comes on.
+/// AdventureItem and AdventureNPC once), the object states kept in the variable store applied again,
+/// OnBeforeEnter and OnEnter on the scene's objects, then the room's input comes on.
 /// </summary>
 public class AdventureScene : MonoBehaviour
 {
@@ -99,6 +99,15 @@ public class AdventureScene : MonoBehaviour
 
         OnInitialize();
 
+        // States kept by SetObjectActive and SetObjectCollider, also of objects that are inactive now.
+        foreach (GameObject obj in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+        {
+            if (KeptState(obj, "Active") != 0)
+                obj.SetActive(KeptState(obj, "Active") == AdventureItemState.ON);
+            if (KeptState(obj, "Collider") != 0)
+                obj.collider.enabled = KeptState(obj, "Collider") == AdventureItemState.ON;
+        }
+
         Entered(OnBeforeEnter(true));
         foreach (AdventureItem item in items)
             Entered(item.OnBeforeEnter(true));
@@ -192,14 +201,40 @@ public class AdventureScene : MonoBehaviour
         Application.LoadLevel("loading");
     }
 
+    /// <summary>
+    /// Activates or deactivates a room object; the state is kept in the variable store and applied again when
+    /// the room is set up.
+    /// </summary>
     public void SetObjectActive(GameObject obj, bool active)
     {
         obj.SetActive(active);
+        KeepState(obj, "Active", active);
     }
 
+    /// <summary>
+    /// Switches a room object's collider; kept and applied again like SetObjectActive.
+    /// </summary>
     public void SetObjectCollider(GameObject obj, bool enabled)
     {
         obj.collider.enabled = enabled;
+        KeepState(obj, "Collider", enabled);
+    }
+
+    /// <summary>
+    /// Keeps a state of a room object in the variable store as ON or OFF, under the name
+    /// "room/object/state".
+    /// </summary>
+    public void KeepState(GameObject obj, string state, bool on)
+    {
+        AdventureManager.Instance.SetVariable(location + "/" + obj.name + "/" + state, on ? AdventureItemState.ON : AdventureItemState.OFF);
+    }
+
+    /// <summary>
+    /// The state KeepState kept: ON, OFF, or 0 when none was kept.
+    /// </summary>
+    public int KeptState(GameObject obj, string state)
+    {
+        return AdventureManager.Instance.GetVariable(location + "/" + obj.name + "/" + state);
     }
 
     /// <summary>

@@ -109,6 +109,14 @@ namespace UnityEngine
         {
             return assets.TryGetValue(path, out Object asset) && systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
         }
+
+        /// <summary>Every live scene object and component of the type, active or not; registered assets are not searched.</summary>
+        public static Object[] FindObjectsOfTypeAll(Type type)
+        {
+            List<Object> found = UnityHost.objects.FindAll(o => !o.destroyed && type.IsInstanceOfType(o)).ConvertAll(o => (Object)o);
+            found.AddRange(UnityHost.components.FindAll(c => !c.destroyed && type.IsInstanceOfType(c)));
+            return found.ToArray();
+        }
     }
 
     /// <summary>Logging to the console and to UnityHost.Log.</summary>

@@ -44,11 +44,12 @@ public class ZegarTests
         return c.GetComponent<Animation>().IsPlaying(clip);
     }
 
-    /// <summary>The clock room as its scene file holds it: the scene, the clock and its parts.</summary>
+    /// <summary>The clock room as its scene file holds it: the scene, its cutscenes, the clock and its parts.</summary>
     static ZegarScene BuildRoom()
     {
         ZegarScene scene = new GameObject("Zegar").AddComponent<ZegarScene>();
         scene.location = Location.Zegar;
+        new GameObject("Cutscenes").AddComponent<CutsceneManager>();
         Clock clock = new GameObject("Clock").AddComponent<Clock>();
         clock.Scene = scene;
         scene.Clock = clock;
@@ -89,6 +90,25 @@ public class ZegarTests
         for (int i = 0; i < 4; i++)
             ant.StalksAtScene[i] = Shown("Igla" + (i + 1)).AddComponent<AdventureItem>().gameObject;
         return ant;
+    }
+
+    /// <summary>Builds the clock room with the worker ant into the scene begun, and enters it.</summary>
+    static WorkingAntNPC Enter()
+    {
+        WorkingAntNPC ant = BuildAnt(BuildRoom());
+        UnityHost.EndScene();
+        UnityHost.Frame();
+        return ant;
+    }
+
+    /// <summary>Plays a room cutscene whose steps at 0 s call the worker ant's method with each number.</summary>
+    static void Encounter(WorkingAntNPC ant, string method, params int[] which)
+    {
+        CutsceneManager cutscenes = CutsceneManager.Instance;
+        Cutscene.Step[] steps = System.Array.ConvertAll(which, w => new Cutscene.Step { target = ant, method = method, intParam = w });
+        cutscenes.cutscenes.Add(new Cutscene { id = cutscenes.cutscenes.Count, steps = steps });
+        cutscenes.PlayCutscene(cutscenes.cutscenes.Count - 1);
+        UnityHost.Frame();
     }
 
     static void Swipe(Vector3 at, float dx)
@@ -292,5 +312,22 @@ public class ZegarTests
         Assert.Equal(12, Vars.GetVariable(1607));
         UnityHost.Seconds(5f);
         Assert.False(Visible(ant));
+    }
+
+    [Fact]
+    public void CorkPutInTheHoleIsThereAgainOnReentry()
+    {
+        Stage.Begin();
+        for (int i = 1; i <= 4; i++)
+            Vars.SetVariable("Igla" + i + "_Zegar", 3);
+        WorkingAntNPC ant = Enter();
+        Encounter(ant, "OnCorkEncountered", 5, 6);
+        Assert.True(ant.CorkAtHole.activeSelf);
+
+        UnityHost.Reset();
+        UnityHost.BeginScene();
+        ant = Enter();
+        Assert.True(ant.CorkAtHole.activeSelf);
+        Assert.True(ant.CorkAtHoleCollider.GetComponent<Collider>().enabled);
     }
 }
