@@ -90,11 +90,14 @@ public class AdventureItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Activates or deactivates the item. Every caller passes persist true; item states are not saved here.
+    /// Activates or deactivates the item. With persist the state is kept in the variable store and applied again
+    /// when the room is set up, before OnBeforeEnter; so too with SetColliderEnabled and SetVisible.
     /// </summary>
     public void SetActive(bool active, bool persist)
     {
         gameObject.SetActive(active);
+        if (persist)
+            AdventureScene.Instance.KeepState(gameObject, "Active", active);
     }
 
     /// <summary>
@@ -104,6 +107,8 @@ public class AdventureItem : MonoBehaviour
     {
         foreach (Collider c in GetComponentsInChildren<Collider>())
             c.enabled = enabled;
+        if (persist)
+            AdventureScene.Instance.KeepState(gameObject, "Colliders", enabled);
     }
 
     /// <summary>
@@ -113,5 +118,20 @@ public class AdventureItem : MonoBehaviour
     {
         foreach (Renderer r in GetComponentsInChildren<Renderer>())
             r.enabled = visible;
+        if (persist)
+            AdventureScene.Instance.KeepState(gameObject, "Visible", visible);
+    }
+
+    /// <summary>
+    /// Applies the collider and renderer states kept by SetColliderEnabled and SetVisible; the scene calls it
+    /// when the room is set up, after applying the kept active states of all its objects.
+    /// </summary>
+    public void ApplyKeptStates()
+    {
+        AdventureScene scene = AdventureScene.Instance;
+        if (scene.KeptState(gameObject, "Colliders") != 0)
+            SetColliderEnabled(scene.KeptState(gameObject, "Colliders") == AdventureItemState.ON, false);
+        if (scene.KeptState(gameObject, "Visible") != 0)
+            SetVisible(scene.KeptState(gameObject, "Visible") == AdventureItemState.ON, false);
     }
 }

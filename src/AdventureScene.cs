@@ -99,7 +99,8 @@ public class AdventureScene : MonoBehaviour
 
         OnInitialize();
 
-        // States kept by SetObjectActive and SetObjectCollider, also of objects that are inactive now.
+        // States kept by SetObjectActive, SetObjectCollider and the items' setters, also of objects that are
+        // inactive now.
         foreach (GameObject obj in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
         {
             if (KeptState(obj, "Active") != 0)
@@ -107,6 +108,8 @@ public class AdventureScene : MonoBehaviour
             if (KeptState(obj, "Collider") != 0)
                 obj.collider.enabled = KeptState(obj, "Collider") == AdventureItemState.ON;
         }
+        foreach (AdventureItem item in items)
+            item.ApplyKeptStates();
 
         Entered(OnBeforeEnter(true));
         foreach (AdventureItem item in items)

@@ -62,6 +62,12 @@ public class RasputinPoczatekTests
     static void Rasputin(params int[] marked)
     {
         Room(marked);
+        RasputinRoom();
+    }
+
+    /// <summary>The Rasputin room's objects, built into the scene begun.</summary>
+    static void RasputinRoom()
+    {
         GameObject heroGo = Go("Violett", new Vector3(-3f, 0f, -0.5f));
         AdventureNPC hero = heroGo.AddComponent<AdventureNPC>();
         NPCController walker = heroGo.AddComponent<NPCController>();
@@ -168,6 +174,28 @@ public class RasputinPoczatekTests
             Assert.Equal(i == to, portale.portal[i].avaiable[0].enabled);
         // Away from the third portal the footbridges cannot be clicked.
         Assert.Equal(to != 2, !portale.kladka[1].collider.enabled);
+    }
+
+    /// <summary>The footbridges switched off away from the third portal are still off when she comes back.</summary>
+    [Fact]
+    public void RasputinRoom_FootbridgesStayOffOnReentry()
+    {
+        Rasputin();
+        Cue(100, 0f, portale, "OnPortalEnter", 1);
+        UnityHost.EndScene();
+        UnityHost.Frame();
+        cutscenes.PlayCutscene(100);
+        UnityHost.Frame();
+
+        // The room again, with the same variable store.
+        UnityHost.Reset();
+        UnityHost.BeginScene();
+        RasputinRoom();
+        UnityHost.EndScene();
+        UnityHost.Frame();
+        Assert.Equal(new[] { false, true, false }, Portals());
+        foreach (AdventureItem kladka in portale.kladka)
+            Assert.False(kladka.collider.enabled);
     }
 
     [Fact]
