@@ -14,10 +14,12 @@ public class ZegarScene : AdventureScene
     public ZegarAnt[] LockingAnts;
 
     /// <summary>
-    /// The Clock counts the release when the clip finishes.
+    /// Records the right cone as released (1664 = 7, which Clock.OnEnter reads on entry); the Clock counts the
+    /// release when the clip finishes.
     /// </summary>
     public void PlayRightConeReleaseClip()
     {
+        AdventureManager.Instance.SetVariable(1664, 7);
         Clock.m_RightCone.PlayReleaseClip();
     }
 

@@ -330,4 +330,20 @@ public class ZegarTests
         Assert.True(ant.CorkAtHole.activeSelf);
         Assert.True(ant.CorkAtHoleCollider.GetComponent<Collider>().enabled);
     }
+
+    /// <summary>The last needle frees the right cone for good: with the left one free the clock ticks again on re-entry.</summary>
+    [Fact]
+    public void RightConeFreedByTheWorkerAntStaysFreeOnReentry()
+    {
+        Stage.Begin();
+        Vars.SetVariable(1663, 7);
+        Encounter(Enter(), "OnStalkEncountered", 3);
+
+        UnityHost.Reset();
+        UnityHost.BeginScene();
+        Clock clock = Enter().Zegar;
+        Assert.True(clock.IsRightConeReleased());
+        Assert.True(Playing(clock.Pendulum, "Wachadlo"));
+        Assert.True(clock.TickingSound.IsPlaying);
+    }
 }
