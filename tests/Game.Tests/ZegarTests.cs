@@ -44,12 +44,17 @@ public class ZegarTests
         return c.GetComponent<Animation>().IsPlaying(clip);
     }
 
-    /// <summary>The clock room as its scene file holds it: the scene, its cutscenes, the clock and its parts.</summary>
+    /// <summary>The clock room as its scene file holds it: the scene, its cutscenes, a locking ant, the clock and its parts.</summary>
     static ZegarScene BuildRoom()
     {
         ZegarScene scene = new GameObject("Zegar").AddComponent<ZegarScene>();
         scene.location = Location.Zegar;
         new GameObject("Cutscenes").AddComponent<CutsceneManager>();
+        LockingAntNPC guard = Shown("LockingAnt").AddComponent<LockingAntNPC>();
+        guard.CorkAtAnt = new GameObject("LockingAntCork");
+        guard.StalkAtAnt = new GameObject("LockingAntStalk");
+        guard.MeshAnimations = Animated<AntMeshAnimations>("LockingAntMesh", "Idle", "Chod");
+        scene.LockingAnts = new ZegarAnt[] { guard };
         Clock clock = new GameObject("Clock").AddComponent<Clock>();
         clock.Scene = scene;
         scene.Clock = clock;
@@ -345,5 +350,18 @@ public class ZegarTests
         Assert.True(clock.IsRightConeReleased());
         Assert.True(Playing(clock.Pendulum, "Wachadlo"));
         Assert.True(clock.TickingSound.IsPlaying);
+    }
+
+    [Fact]
+    public void LockingAntIsAnnoyedWhileTheWorkerAntTurnsBackInFrontOfIt()
+    {
+        Stage.Begin();
+        WorkingAntNPC ant = Enter();
+        ZegarAnt guard = ant.Scene.LockingAnts[0];
+        Encounter(ant, "OnLockingAntEncountered", 0);
+        Assert.Equal(LockingAntState.ANNOYED, guard.AntState);
+        Assert.True(ant.QuarrelSound.IsPlaying);
+        UnityHost.Seconds(2.1f);
+        Assert.Equal(LockingAntState.LOCK, guard.AntState);
     }
 }
