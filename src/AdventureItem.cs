@@ -128,10 +128,11 @@ public class AdventureItem : MonoBehaviour
     /// </summary>
     public void ApplyKeptStates()
     {
-        AdventureScene scene = AdventureScene.Instance;
-        if (scene.KeptState(gameObject, "Colliders") != 0)
-            SetColliderEnabled(scene.KeptState(gameObject, "Colliders") == AdventureItemState.ON, false);
-        if (scene.KeptState(gameObject, "Visible") != 0)
-            SetVisible(scene.KeptState(gameObject, "Visible") == AdventureItemState.ON, false);
+        int colliders = AdventureScene.Instance.KeptState(gameObject, "Colliders");
+        int visible = AdventureScene.Instance.KeptState(gameObject, "Visible");
+        if (colliders != 0)
+            SetColliderEnabled(colliders == AdventureItemState.ON, false);
+        if (visible != 0)
+            SetVisible(visible == AdventureItemState.ON, false);
     }
 }

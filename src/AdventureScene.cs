@@ -103,10 +103,11 @@ public class AdventureScene : MonoBehaviour
         // inactive now.
         foreach (GameObject obj in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
         {
-            if (KeptState(obj, "Active") != 0)
-                obj.SetActive(KeptState(obj, "Active") == AdventureItemState.ON);
-            if (KeptState(obj, "Collider") != 0)
-                obj.collider.enabled = KeptState(obj, "Collider") == AdventureItemState.ON;
+            int active = KeptState(obj, "Active"), collider = KeptState(obj, "Collider");
+            if (active != 0)
+                obj.SetActive(active == AdventureItemState.ON);
+            if (collider != 0)
+                obj.collider.enabled = collider == AdventureItemState.ON;
         }
         foreach (AdventureItem item in items)
             item.ApplyKeptStates();
@@ -224,12 +225,11 @@ public class AdventureScene : MonoBehaviour
     }
 
     /// <summary>
-    /// Keeps a state of a room object in the variable store as ON or OFF, under the name
-    /// "room/object/state".
+    /// Keeps a state of a room object in the variable store as ON or OFF, under the name "room/object/state".
     /// </summary>
     public void KeepState(GameObject obj, string state, bool on)
     {
-        AdventureManager.Instance.SetVariable(location + "/" + obj.name + "/" + state, on ? AdventureItemState.ON : AdventureItemState.OFF);
+        AdventureManager.Instance.SetVariable(StateName(obj, state), on ? AdventureItemState.ON : AdventureItemState.OFF);
     }
 
     /// <summary>
@@ -237,7 +237,12 @@ public class AdventureScene : MonoBehaviour
     /// </summary>
     public int KeptState(GameObject obj, string state)
     {
-        return AdventureManager.Instance.GetVariable(location + "/" + obj.name + "/" + state);
+        return AdventureManager.Instance.GetVariable(StateName(obj, state));
+    }
+
+    private string StateName(GameObject obj, string state)
+    {
+        return location + "/" + obj.name + "/" + state;
     }
 
     /// <summary>
