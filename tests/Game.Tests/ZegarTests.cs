@@ -44,11 +44,17 @@ public class ZegarTests
         return c.GetComponent<Animation>().IsPlaying(clip);
     }
 
-    /// <summary>The clock room as its scene file holds it: the scene, the clock and its parts.</summary>
+    /// <summary>The clock room as its scene file holds it: the scene, its cutscenes, a locking ant, the clock and its parts.</summary>
     static ZegarScene BuildRoom()
     {
         ZegarScene scene = new GameObject("Zegar").AddComponent<ZegarScene>();
         scene.location = Location.Zegar;
+        new GameObject("Cutscenes").AddComponent<CutsceneManager>();
+        LockingAntNPC guard = Shown("LockingAnt").AddComponent<LockingAntNPC>();
+        guard.CorkAtAnt = new GameObject("LockingAntCork");
+        guard.StalkAtAnt = new GameObject("LockingAntStalk");
+        guard.MeshAnimations = Animated<AntMeshAnimations>("LockingAntMesh", "Idle", "Chod");
+        scene.LockingAnts = new ZegarAnt[] { guard };
         Clock clock = new GameObject("Clock").AddComponent<Clock>();
         clock.Scene = scene;
         scene.Clock = clock;
@@ -91,6 +97,25 @@ public class ZegarTests
         return ant;
     }
 
+    /// <summary>Builds the clock room with the worker ant into the scene begun, and enters it.</summary>
+    static WorkingAntNPC Enter()
+    {
+        WorkingAntNPC ant = BuildAnt(BuildRoom());
+        UnityHost.EndScene();
+        UnityHost.Frame();
+        return ant;
+    }
+
+    /// <summary>Plays a room cutscene whose steps at 0 s call the worker ant's method with each number.</summary>
+    static void Encounter(WorkingAntNPC ant, string method, params int[] which)
+    {
+        CutsceneManager cutscenes = CutsceneManager.Instance;
+        Cutscene.Step[] steps = System.Array.ConvertAll(which, w => new Cutscene.Step { target = ant, method = method, intParam = w });
+        cutscenes.cutscenes.Add(new Cutscene { id = cutscenes.cutscenes.Count, steps = steps });
+        cutscenes.PlayCutscene(cutscenes.cutscenes.Count - 1);
+        UnityHost.Frame();
+    }
+
     static void Swipe(Vector3 at, float dx)
     {
         Vector3 to = at + new Vector3(dx, 0f, 0f);
@@ -115,19 +140,19 @@ public class ZegarTests
         Stage.Begin();
         ZegarScene scene = BuildRoom();
         Clock clock = scene.Clock;
+        WorkingAntNPC ant = BuildAnt(scene);
+        UnityHost.EndScene();
+        UnityHost.Frame();
         // The left cone's cutscene frees it.
-        CutsceneManager cutscenes = new GameObject("Cutscenes").AddComponent<CutsceneManager>();
-        cutscenes.cutscenes.Add(new Cutscene
+        CutsceneManager.Instance.cutscenes.Add(new Cutscene
         {
-            id = 1,
+            id = 100,
             steps = new[]
             {
                 new Cutscene.Step { target = clock, method = "OnLeftConeReleased" },
                 new Cutscene.Step { target = clock.m_LeftCone, method = "PlayClip", stringParam = "UwolnienieSzyszki1" },
             },
         });
-        UnityHost.EndScene();
-        UnityHost.Frame();
         string achievement = string.Format(PlatformConstants.ACHIEVEMENT_TEMPLATE, 4);
 
         // Seven o'clock set while the clock stands opens nothing.
@@ -137,12 +162,12 @@ public class ZegarTests
         Assert.Equal(0, Vars.GetVariable(30265));
 
         // The left cone's cutscene, then the right cone freed by the worker ant.
-        cutscenes.PlayCutscene(1);
+        CutsceneManager.Instance.PlayCutscene(100);
         UnityHost.Seconds(1.1f);
         Assert.False(Playing(clock.Pendulum, "Wachadlo"));
         Assert.False(clock.TickingSound.IsPlaying);
 
-        scene.PlayRightConeReleaseClip();
+        Encounter(ant, "OnStalkEncountered", 3);
         UnityHost.Seconds(1.1f);
         Assert.True(Playing(clock.Pendulum, "Wachadlo"));
         Assert.True(clock.TickingSound.IsPlaying);
@@ -206,7 +231,7 @@ public class ZegarTests
 
         // The cork's cutscene lets the ant out after a short break.
         Vars.SetVariable(1606, 4);
-        ant.OnCorkReleased(string.Empty, 0);
+        Encounter(ant, "OnCorkReleased", 0);
         UnityHost.Seconds(2.05f);
         Assert.True(Visible(ant));
         Assert.True(Playing(ant.MeshAnimations, "Chod"));
@@ -216,8 +241,7 @@ public class ZegarTests
         // The first needle lies on path 2-3: the ant takes it, passes the next one by and walks on
         // round 3-7, 7-4, 4-1 into the hole.
         Assert.True(UnityHost.RunUntil(() => Playing(ant.PositionAnimations, "scierzka_2_3"), 600));
-        ant.OnStalkEncountered(0);
-        ant.OnStalkEncountered(1);
+        Encounter(ant, "OnStalkEncountered", 0, 1);
         Assert.Equal(0, Vars.GetVariable(1614));
         Assert.True(ant.StalksAtScene[1].activeSelf);
         Assert.Equal(3, Vars.GetVariable(1613));
@@ -274,7 +298,7 @@ public class ZegarTests
 
         Assert.True(UnityHost.RunUntil(() => Playing(ant.PositionAnimations, "scierzka_3_6"), 600));
         UnityHost.Seconds(0.2f);
-        ant.OnStalkEncountered(3);
+        Encounter(ant, "OnStalkEncountered", 3);
         Assert.Equal(3, Vars.GetVariable(1616));
         Assert.True(scene.Clock.IsRightConeReleased());
         Assert.True(Playing(scene.Clock.m_RightCone, "UwolnienieSzyszki2"));
@@ -288,7 +312,7 @@ public class ZegarTests
 
         // All needles home: the next round leads along 6-8 past the cork.
         Assert.True(UnityHost.RunUntil(() => Playing(ant.PositionAnimations, "scierzka_6_8"), 600));
-        ant.OnCorkEncountered(5);
+        Encounter(ant, "OnCorkEncountered", 5);
         Assert.True(ant.CorkAtAnt.activeSelf);
         Assert.False(ant.CorkAtBranch.activeSelf);
         Assert.True(ant.CorkAtHoleCollider.GetComponent<Collider>().enabled);
@@ -302,5 +326,51 @@ public class ZegarTests
         Assert.Equal(12, Vars.GetVariable(1607));
         UnityHost.Seconds(5f);
         Assert.False(Visible(ant));
+    }
+
+    [Fact]
+    public void CorkPutInTheHoleIsThereAgainOnReentry()
+    {
+        Stage.Begin();
+        for (int i = 1; i <= 4; i++)
+            Vars.SetVariable("Igla" + i + "_Zegar", 3);
+        WorkingAntNPC ant = Enter();
+        Encounter(ant, "OnCorkEncountered", 5, 6);
+        Assert.True(ant.CorkAtHole.activeSelf);
+
+        UnityHost.Reset();
+        UnityHost.BeginScene();
+        ant = Enter();
+        Assert.True(ant.CorkAtHole.activeSelf);
+        Assert.True(ant.CorkAtHoleCollider.GetComponent<Collider>().enabled);
+    }
+
+    /// <summary>The last needle frees the right cone for good: with the left one free the clock ticks again on re-entry.</summary>
+    [Fact]
+    public void RightConeFreedByTheWorkerAntStaysFreeOnReentry()
+    {
+        Stage.Begin();
+        Vars.SetVariable(1663, 7);
+        Encounter(Enter(), "OnStalkEncountered", 3);
+
+        UnityHost.Reset();
+        UnityHost.BeginScene();
+        Clock clock = Enter().Zegar;
+        Assert.True(clock.IsRightConeReleased());
+        Assert.True(Playing(clock.Pendulum, "Wachadlo"));
+        Assert.True(clock.TickingSound.IsPlaying);
+    }
+
+    [Fact]
+    public void LockingAntIsAnnoyedWhileTheWorkerAntTurnsBackInFrontOfIt()
+    {
+        Stage.Begin();
+        WorkingAntNPC ant = Enter();
+        ZegarAnt guard = ant.Scene.LockingAnts[0];
+        Encounter(ant, "OnLockingAntEncountered", 0);
+        Assert.Equal(LockingAntState.ANNOYED, guard.AntState);
+        Assert.True(ant.QuarrelSound.IsPlaying);
+        UnityHost.Seconds(2.1f);
+        Assert.Equal(LockingAntState.LOCK, guard.AntState);
     }
 }
