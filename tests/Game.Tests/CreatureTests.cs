@@ -57,14 +57,7 @@ public class CreatureTests
     /// <summary>Plays a cutscene whose steps call the caterpillar's methods with the spider's path, as the fight's data does.</summary>
     static void Fight(GasienicaNPC caterpillar, PajakPath path, params string[] methods)
     {
-        int id = 100 + CutsceneManager.Instance.cutscenes.Count;
-        CutsceneManager.Instance.cutscenes.Add(new Cutscene
-        {
-            id = id,
-            steps = methods.Select(m => new Cutscene.Step { target = caterpillar, method = m, objectParam = path }).ToArray(),
-        });
-        CutsceneManager.Instance.PlayCutscene(id);
-        UnityHost.Frame();
+        Stage.Play(methods.Select(m => new Cutscene.Step { target = caterpillar, method = m, objectParam = path }).ToArray());
     }
 
     [Fact]

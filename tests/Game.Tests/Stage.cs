@@ -40,6 +40,19 @@ static class Stage
         UnityHost.Frame();
     }
 
+    /// <summary>
+    /// Plays a cutscene of the given steps, as the room's data would, on the room's CutsceneManager (one is added
+    /// when the scene has none), and runs the frame that runs its steps at 0 s.
+    /// </summary>
+    public static void Play(params Cutscene.Step[] steps)
+    {
+        CutsceneManager manager = CutsceneManager.Instance ?? new GameObject("Cutscenes").AddComponent<CutsceneManager>();
+        int id = 1000 + manager.cutscenes.Count;
+        manager.cutscenes.Add(new Cutscene { id = id, steps = steps });
+        manager.PlayCutscene(id);
+        UnityHost.Frame();
+    }
+
     /// <summary>Presses and releases the pointer over a world point.</summary>
     public static void Click(Vector3 world)
     {

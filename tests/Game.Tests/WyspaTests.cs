@@ -42,23 +42,13 @@ public class WyspaTests
     /// </summary>
     static void Play(AttachedToObject ride, Component violett, ForceJumpDirection direction, params string[] methods)
     {
-        CutsceneManager manager = CutsceneManager.Instance;
-        if (manager == null)
-            manager = new GameObject("Cutscenes").AddComponent<CutsceneManager>();
-        int id = manager.cutscenes.Count;
-        manager.cutscenes.Add(new Cutscene
+        Stage.Play(methods.Select(m => new Cutscene.Step
         {
-            id = id,
-            steps = methods.Select(m => new Cutscene.Step
-            {
-                target = ride,
-                method = m,
-                intParam = (int)direction,
-                objectParam = violett.GetComponent<AdventureNPC>(),
-            }).ToArray(),
-        });
-        manager.PlayCutscene(id);
-        UnityHost.Frame();
+            target = ride,
+            method = m,
+            intParam = (int)direction,
+            objectParam = violett.GetComponent<AdventureNPC>(),
+        }).ToArray());
     }
 
     /// <summary>A transition taken when CustomAnimation holds the value, or at the end of the source when value is 0.</summary>

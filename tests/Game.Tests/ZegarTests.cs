@@ -109,11 +109,7 @@ public class ZegarTests
     /// <summary>Plays a room cutscene whose steps at 0 s call the worker ant's method with each number.</summary>
     static void Encounter(WorkingAntNPC ant, string method, params int[] which)
     {
-        CutsceneManager cutscenes = CutsceneManager.Instance;
-        Cutscene.Step[] steps = System.Array.ConvertAll(which, w => new Cutscene.Step { target = ant, method = method, intParam = w });
-        cutscenes.cutscenes.Add(new Cutscene { id = cutscenes.cutscenes.Count, steps = steps });
-        cutscenes.PlayCutscene(cutscenes.cutscenes.Count - 1);
-        UnityHost.Frame();
+        Stage.Play(System.Array.ConvertAll(which, w => new Cutscene.Step { target = ant, method = method, intParam = w }));
     }
 
     static void Swipe(Vector3 at, float dx)
@@ -143,16 +139,6 @@ public class ZegarTests
         WorkingAntNPC ant = BuildAnt(scene);
         UnityHost.EndScene();
         UnityHost.Frame();
-        // The left cone's cutscene frees it.
-        CutsceneManager.Instance.cutscenes.Add(new Cutscene
-        {
-            id = 100,
-            steps = new[]
-            {
-                new Cutscene.Step { target = clock, method = "OnLeftConeReleased" },
-                new Cutscene.Step { target = clock.m_LeftCone, method = "PlayClip", stringParam = "UwolnienieSzyszki1" },
-            },
-        });
         string achievement = string.Format(PlatformConstants.ACHIEVEMENT_TEMPLATE, 4);
 
         // Seven o'clock set while the clock stands opens nothing.
@@ -162,7 +148,8 @@ public class ZegarTests
         Assert.Equal(0, Vars.GetVariable(30265));
 
         // The left cone's cutscene, then the right cone freed by the worker ant.
-        CutsceneManager.Instance.PlayCutscene(100);
+        Stage.Play(new Cutscene.Step { target = clock, method = "OnLeftConeReleased" },
+            new Cutscene.Step { target = clock.m_LeftCone, method = "PlayClip", stringParam = "UwolnienieSzyszki1" });
         UnityHost.Seconds(1.1f);
         Assert.False(Playing(clock.Pendulum, "Wachadlo"));
         Assert.False(clock.TickingSound.IsPlaying);
