@@ -89,9 +89,14 @@ public class AdventureManager
         return value;
     }
 
+    /// <summary>
+    /// A name never written reads 0 and stays unregistered, so reads alone (as the room's set-up does for every
+    /// object's kept states) do not fill the name table.
+    /// </summary>
     public int GetVariable(string name)
     {
-        return GetVariable(GetVariableId(name));
+        int id;
+        return names.TryGetValue(name, out id) ? GetVariable(id) : 0;
     }
 
     public void SetVariable(int id, int value)
@@ -105,7 +110,7 @@ public class AdventureManager
     }
 
     /// <summary>
-    /// A name met for the first time is registered under a new id, so it reads back what was written.
+    /// A name written for the first time is registered under a new id, so it reads back what was written.
     /// </summary>
     private int GetVariableId(string name)
     {
