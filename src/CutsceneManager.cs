@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Plays the room's cutscenes by id. PlayCutscene starts one at once, alongside any that are playing;
-/// QueueCutscene starts one once every cutscene playing or queued before it has ended. No step runs inside
+/// QueueCutscene plays one at once when none plays or is queued, else queues it; the queued ones start in their
+/// order, each once no cutscene plays at all, those started after it was queued included. No step runs inside
 /// the starting call: steps run in Update when their time comes, those at 0 s in the next Update. A cutscene
 /// ends once its steps have run and its length has passed. An id the room has not registered plays as an
 /// empty cutscene.

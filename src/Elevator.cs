@@ -193,6 +193,9 @@ public class Elevator : AttachedToObject
     public void OnUpFinished()
     {
         state = ElevatorState.Up;
+
+        // At the top she steps off and walks again.
+        Controller.OnGoingOutFinished(this);
     }
 
     public void OnDownStarted()
@@ -204,8 +207,7 @@ public class Elevator : AttachedToObject
     {
         state = ElevatorState.Down;
 
-        // The controller is told only on arrival at the bottom; reaching the top raises no
-        // callback here.
+        // At the bottom she stays aboard; the controller is told she is down.
         Controller.OnElevatorDownFinished();
     }
 

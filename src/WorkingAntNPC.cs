@@ -119,7 +119,7 @@ public class WorkingAntNPC : ZegarAnt
     /// </summary>
     private void TakeCork()
     {
-        CorkAtBranch.SetActive(false);
+        AdventureScene.Instance.SetObjectActive(CorkAtBranch, false);
         CorkAtAnt.SetActive(true);
         CarryingStuff = AntStuff.CORK;
         OnLockingHoleCorkTaken();

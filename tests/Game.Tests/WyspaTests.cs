@@ -109,6 +109,12 @@ public class WyspaTests
         Assert.True(UnityHost.RunUntil(elevator.IsUp, 200));
         Assert.Equal(0.1, violett.transform.localScale.x, 0.001);
         Near(Vector3.up, npc.Normal, 0.01f);
+
+        // At the top the lift hands her back: she walks again.
+        Vector3 top = violett.transform.position;
+        violett.OnNavMeshClicked(top + Vector3.forward);
+        UnityHost.Seconds(2f);
+        Near(top + Vector3.forward, violett.transform.position, 0.001f);
     }
     [Theory]
     [InlineData(ElevatorState.Up, ElevatorState.Up)]
@@ -119,7 +125,9 @@ public class WyspaTests
         Stage.Begin();
         Elevator elevator = BuildElevator(1f, 1f);
         elevator.state = saved;
+        ViolettController violett = Heroine(new Vector3(6f, 1f, 8f));
         UnityHost.EndScene();
+        Play(elevator, violett, 0, "AttachViolett");
         elevator.OnBeforeEnter();
         UnityHost.Frame();
         Assert.Equal(saved == ElevatorState.GoingUp, elevator.Anim.IsPlaying("Winda_w_gore"));

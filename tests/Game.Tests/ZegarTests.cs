@@ -328,6 +328,7 @@ public class ZegarTests
         UnityHost.Reset();
         UnityHost.BeginScene();
         ant = Enter();
+        Assert.False(ant.CorkAtBranch.activeSelf);
         Assert.True(ant.CorkAtHole.activeSelf);
         Assert.True(ant.CorkAtHoleCollider.GetComponent<Collider>().enabled);
     }
