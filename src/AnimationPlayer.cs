@@ -62,11 +62,10 @@ public class AnimationPlayer : MonoBehaviour
                     // still shown.
                     AnimationUpdate();
                     StopAnimation();
+                    return;
                 }
             }
 
-			// This still runs after StopAnimation in the same frame, advancing the state once
-			// more.
 			AnimationUpdate();
 		}
 	}
@@ -156,6 +155,7 @@ public class AnimationPlayer : MonoBehaviour
     public void Play()
     {
         currTime = 0;
+        endTime = -1;
         currState = animation[animation.clip.name];
         currState.time = currTime;
         currState.weight = 1;

@@ -95,7 +95,7 @@ public class AnimationRandomizer : MonoBehaviour {
 		isPlaying = true;
 		// Add a random amount of waiting time if random start delay is enabled
 		if( randomStartDelay )
-			waitTime = Mathf.Abs( Random.Range( minRandomDelay, maxRandomDelay ) );
+			waitTime = Mathf.Abs( Random.Range( minRandomDelay, maxRandomDelay ) ) + Mathf.Max( startDelay, 0f );
 		else if( startDelay > 0 )
 			waitTime = startDelay;
 		else

@@ -80,7 +80,7 @@ public class Button : ButtonBase
 			if(text != null)
 			{
 				// Restores the text to full opacity without changing its tint.
-				textColor.a = normalColor.a;
+				textColor.a = 1;
 				text.renderer.material.color = textColor;
 			}
 			

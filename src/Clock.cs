@@ -116,6 +116,7 @@ public class Clock : AdventureItem
 
         // Variable 1663 or 1664 equal to 7 marks a released cone. Replaying release here rebuilds
         // the count and pendulum on every scene entry.
+        m_ConesReleasedCount = 0;
         m_bLeftReleased = false;
         int leftReleased = AdventureManager.Instance.GetVariable(1663);
         if (leftReleased == 7)

@@ -142,9 +142,8 @@ public class DivaNPC : AdventureNPC
             i++;
         }
 
-        // Unlike ChangeToLastGivenMusic, this does not write DIVA_MUSIC_CURRENT, so the choice is
-        // not stored in the adventure variables.
         m_CurrentMusic = i;
+        AdventureManager.Instance.SetVariable(AdventureVariables.DIVA_MUSIC_CURRENT, m_CurrentMusic);
     }
 
     public void ChangeToLastGivenMusic()

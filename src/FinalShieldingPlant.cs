@@ -166,6 +166,9 @@ public class FinalShieldingPlant : MonoBehaviour
                 // player's hold grows the plant unevenly.
                 float localtime = Mathf.Clamp01(animationTime/animationLength);
                 animationTime += Time.deltaTime * scene.plantGrowthCurve.Evaluate(localtime);
+                // Each level time the held growth passes is reached, as in Growing.
+                if (nextLevel < levelsAnimationTimes.Length - 1 && animationTime >= levelsAnimationTimes[nextLevel + 1])
+                    currentLevel = ++nextLevel;
                 scene.violettCtrl.UpdateGrowth(localtime);
                 if(animationTime > animationLength)
                 {

@@ -49,7 +49,7 @@ public class FinalViolettFireball : MonoBehaviour
 	{
 		if(state == State.Idle)
 		{
-			StopCoroutine("ObjectFinished");
+			CancelInvoke("ObjectFinished");
 			SetFireballEmit(true);
 			state = State.Growing;
 			gameObject.SetActive(true);

@@ -8,7 +8,7 @@ public class SmallboatJumpBridge : AttachedToObject
 {
     public Transform jumpTargetTransform;
     public Transform sitTargetTransform;
-    private Transform startTransform;
+    private Vector3 startPosition;
 
     public Elevator Winda;
 
@@ -25,9 +25,8 @@ public class SmallboatJumpBridge : AttachedToObject
 
         prevTime = 0.0f;
 
-        // This stores a reference, not a copy, so startTransform.position follows her current
-        // position as she moves.
-        startTransform = ViolettController.transform;
+        // A copy of where she stands, so the turn runs from her fixed start.
+        startPosition = ViolettController.transform.position;
 
         Direction = JumpDirection.DIRECTION_JUMP_IN;
     }
@@ -38,7 +37,7 @@ public class SmallboatJumpBridge : AttachedToObject
 
         prevTime = 0.0f;
 
-        startTransform = ViolettController.transform;
+        startPosition = ViolettController.transform.position;
 
         Direction = JumpDirection.DIRECTION_JUMP_OUT;
     }
@@ -134,7 +133,7 @@ public class SmallboatJumpBridge : AttachedToObject
                 }
 
                 ViolettController.transform.rotation = Quaternion.Slerp(jumpTargetTransform.rotation,sitTargetTransform.rotation,normalizedTime);
-                ViolettController.transform.position = Vector3.Lerp(startTransform.position,jumpTargetTransform.position,normalizedTime);
+                ViolettController.transform.position = Vector3.Lerp(startPosition,jumpTargetTransform.position,normalizedTime);
 				ViolettController.OverrideNormal(Vector3.up);
             }
         }

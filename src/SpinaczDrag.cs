@@ -120,13 +120,13 @@ public class SpinaczDrag : MonoBehaviour
 			}
 
 
-			// If the show animation is still running, hide starts at the same normalized time so
-			// the ghost does not pop to full size first.
+			// If the show animation is still running, hide starts at the complement of its normalized
+			// time so the ghost does not pop to full size first.
 			if(ghost.animation.isPlaying)
 			{
 				float time = ghost.animation["ghostShow"].normalizedTime;
 				ghost.animation.Play("ghostHide");
-				ghost.animation["ghostHide"].normalizedTime = time;
+				ghost.animation["ghostHide"].normalizedTime = 1.0f - time;
 			}
 			else
 			{

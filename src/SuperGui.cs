@@ -109,6 +109,12 @@ public class SuperGui : MonoBehaviour
 
             }
         }
+        else
+        {
+            // A task, a held item or the pause ends the swipe too.
+            first = true;
+            distance = 0f;
+        }
 
     }
 

@@ -134,7 +134,7 @@ public class WorkingAntNPC : ZegarAnt
 
     /// <summary>
     /// Needle variable names are one-based, so index 0 becomes "Igla1_Zegar". Setting it to 3 is
-    /// the value OnEnter later counts as delivered.
+    /// the value OnEnter later counts as taken.
     /// </summary>
     private void TakeStalk(int whichStalk)
     {
@@ -387,7 +387,7 @@ public class WorkingAntNPC : ZegarAnt
     {
         int ret = base.OnEnter(play);
         // Item and clip id come from 30269. The needle count decoded here is then replaced by a
-        // recount of the four needle variables.
+        // recount of the four needle variables, less a needle she carries.
         int varialbe = AdventureManager.Instance.GetVariable(30269);
         m_StalksCounter = varialbe & 0xff;
         m_Stuff = (AntStuff)((varialbe & 0xff00) >> 8);
@@ -425,6 +425,9 @@ public class WorkingAntNPC : ZegarAnt
             if (item != null)
                 item.SetVisible(false, true);
         }
+        // A needle she carries is taken but not home yet; it is counted when she drops it.
+        if (m_Stuff == AntStuff.STALK)
+            m_StalksCounter--;
 
         if (m_bPositionAnimationsPausedOnStart)
             PositionAnimations.Pause();

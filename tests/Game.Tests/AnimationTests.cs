@@ -78,6 +78,11 @@ public class AnimationTests
         Assert.Equal(new[] { "palec_click" }, ended);
         Assert.False(player.IsPlaying || click.enabled);
 
+        // The default clip played after it has no finish time left over.
+        player.Play();
+        UnityHost.Seconds(0.1f);
+        Assert.True(player.IsPlaying);
+
         // Without a finish time a clip that does not loop ends at its end, also played backwards.
         player.Play("palec_on", 0, 1, -1);
         UnityHost.Seconds(0.45f);

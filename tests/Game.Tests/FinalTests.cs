@@ -240,11 +240,12 @@ public class FinalTests
         Stage.Pointer(PlantAt(1), false);
         Assert.InRange(PlantTime(s, 1), 0f, 0.02f);
 
-        // Held past the clip's 2 s the plant stops by itself and cannot grow further.
+        // Held past the clip's 2 s the plant stops by itself at its top level and cannot grow further.
         Stage.Pointer(PlantAt(0), true);
         UnityHost.Seconds(2.5f);
         float full = PlantTime(s, 0);
         Assert.InRange(full, 2f, 2.06f);
+        Assert.Equal(3, s.plants[0].currentLevel);
         Stage.Pointer(PlantAt(0), false);
         Stage.Pointer(PlantAt(0), true);
         UnityHost.Seconds(0.5f);

@@ -396,6 +396,8 @@ public class MenuTests : IDisposable
     public void Buttons_ColoursAndAnimationsFollowEnableFocusAndPress()
     {
         Build();
+        Button label = MakeButton("Label", screens[0], new Vector3(-3f, 0f, 0f));
+        label.background = null;
         UnityHost.EndScene();
         UnityHost.Frame();
         List<InputPhase> phases = new List<InputPhase>();
@@ -429,5 +431,9 @@ public class MenuTests : IDisposable
         Stage.Click(Vector3.zero);
         Assert.False(mainButton.animation_click.isPlaying);
         Assert.Equal(InputPhase.InputBegan, phases[5]);
+
+        // A button with text and no background shows its text opaque when enabled.
+        label.SetEnable(true);
+        Assert.Equal(1f, label.text.renderer.material.color.a);
     }
 }

@@ -265,6 +265,21 @@ public class ZegarTests
         Assert.True(Visible(ant.StalksAtScene[1].transform));
     }
 
+    /// <summary>Saved while she carries the first needle: back in the hole she has one needle home, not two.</summary>
+    [Fact]
+    public void NeedleCarriedWhenSavedIsCountedOnceAtTheHole()
+    {
+        Stage.Begin();
+        Vars.SetVariable(1606, 4);
+        Vars.SetVariable("Igla1_Zegar", 3);
+        Vars.SetVariable(30269, (int)WorkingAntNPC.AntStuff.STALK << 8 | 6 << 16);   // on path 4-1
+        WorkingAntNPC ant = Enter();
+        Assert.True(ant.StalkAtAnt.activeSelf);
+        Assert.True(UnityHost.RunUntil(() => !Visible(ant), 600));
+        Assert.False(ant.StalkAtAnt.activeSelf);
+        Assert.Equal(1, Byte(30269, 0));
+    }
+
     /// <summary>
     /// With three needles home: a needle met elsewhere turns the ant round with its collider off, the
     /// fourth frees the right cone, and with all four home the cork ends the ant's work.
