@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 27-30: AnimationPlayer, AnimationRandomizer, AnimationSequencer (clips read through GameBinaryReader) and the
+/// AnimationPlayer, AnimationRandomizer, AnimationSequencer (clips read through GameBinaryReader) and the
 /// helpers that animation events call.
 /// </summary>
 public class AnimationTests

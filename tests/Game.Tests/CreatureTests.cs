@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The caterpillar's fight (job 24) and the fly (job 25). The spider fight is driven by cutscene data, which the tests
+/// The caterpillar's fight and the fly. The spider fight is driven by cutscene data, which the tests
 /// register; the fly's owner is scene data not in the scripts, so the tests make its calls.
 /// </summary>
 public class CreatureTests

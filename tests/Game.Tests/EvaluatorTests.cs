@@ -4,7 +4,7 @@ using Xunit;
 public class EvaluatorTests
 {
     /// <summary>
-    /// Job 12: the room's scene builds its evaluator from its location; a case is false on a new
+    /// The room's scene builds its evaluator from its location; a case is false on a new
     /// store and true once gameplay has written its variables (by id, or by the name the game's
     /// code writes); an id no case handles is false.
     /// </summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 26, the final battle: the interactive fight (FinalScene with the heroine, the spider, the plants and the
+/// The final battle: the interactive fight (FinalScene with the heroine, the spider, the plants and the
 /// fireball) and the scripted fight (FinalBattleCutscene) that ends in the outro.
 /// </summary>
 public class FinalTests

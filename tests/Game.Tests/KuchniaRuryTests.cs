@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 15-17: the kitchen tap piece (KuchniaKurek), the rope hook (LinaHak) and the pipes controller
+/// The kitchen tap piece (KuchniaKurek), the rope hook (LinaHak) and the pipes controller
 /// (RuryScene, ControllerRury).
 /// </summary>
 public class KuchniaRuryTests
@@ -104,7 +104,7 @@ public class KuchniaRuryTests
     }
 
     [Fact]
-    public void Job15_KitchenTap_DraggedToSocketOrFlownBack()
+    public void KitchenTap_DraggedToSocketOrFlownBack()
     {
         KuchniaKurek kurek = Kitchen(1, out Rec rec, out _);
         Near(Socket1, kurek.transform.position);
@@ -236,7 +236,7 @@ public class KuchniaRuryTests
     [Theory]
     [InlineData(1)]
     [InlineData(0)]
-    public void Job16_RopeHook_SwipeSwingsByDirectionInSuccessVariable(int right)
+    public void RopeHook_SwipeSwingsByDirectionInSuccessVariable(int right)
     {
         Rury(9, 10, out _, out LinaHak rope, out Rec rec);
         Assert.False(rope.leftItem.gameObject.activeSelf);
@@ -273,7 +273,7 @@ public class KuchniaRuryTests
     }
 
     [Fact]
-    public void Job17_PipesController_WalksClimbsOrRefusesByLedge()
+    public void PipesController_WalksClimbsOrRefusesByLedge()
     {
         RuryScene scene = Rury(0, 0, out ControllerRury ctrl, out _, out Rec rec);
         Transform hero = ctrl.transform;

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using Screens = ViolettMenuScene.MenuScreens;
 
-/// <summary>The menu scene (jobs 1-8): built as the engine loads it, with save files in a temp folder.</summary>
+/// <summary>The menu scene: built as the engine loads it, with save files in a temp folder.</summary>
 public class MenuTests : IDisposable
 {
     static readonly Vector3 LogoPos = new Vector3(5f, 4f, 0f), BackPos = new Vector3(0f, -3f, 0f), SliderPos = new Vector3(0f, 3f, 0f);

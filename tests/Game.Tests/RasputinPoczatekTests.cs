@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 18 (Rasputin room), 19 (heroine's cage) and 20 (paperclip drag).</summary>
+/// <summary>The Rasputin room, the heroine's cage and the paperclip drag.</summary>
 public class RasputinPoczatekTests
 {
     /// <summary>Scene-data stand-in: the cutscenes it is the step target of record their ids.</summary>

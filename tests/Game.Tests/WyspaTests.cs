@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The island (Wyspa): the elevator (job 21), the jump bridges (job 22) and the diva's melodies (job 23). The island's
+/// The island (Wyspa): the elevator, the jump bridges and the diva's melodies. The island's
 /// cutscenes attach the heroine to what she rides (AttachViolett, then StartInSequence and the jump request); the tests
 /// register them as that data, and play the lift's clips as the scene does.
 /// </summary>

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The clock room (Zegar): the clock puzzle (job 13) and the worker ant (job 14).
+/// The clock room (Zegar): the clock puzzle and the worker ant.
 /// </summary>
 public class ZegarTests
 {
