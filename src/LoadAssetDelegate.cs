@@ -1,8 +1,4 @@
 /// <summary>
-/// Maps one path string to another string. The caller gets back whatever the handler returns.
-/// </summary>
-public delegate string PathFromGUIDDelegate(string path);
-/// <summary>
 /// Loads the asset at a path as the requested type. The result is a UnityEngine.Object, so callers
 /// cast it to the type they asked for.
 /// </summary>
