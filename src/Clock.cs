@@ -82,15 +82,14 @@ public class Clock : AdventureItem
         {
             OpenCuckooDoor();
             TimeSetSound.Play();
-            AdventureScene.Instance.SetAchievement(string.Empty, 4);
+            AdventureScene.Instance.SetAchievement(string.Empty, (int)AchievementType.ZegarMistrzyni);
         }
     }
 
     private void OpenCuckooDoor()
     {      
         AdventureManager.Instance.SetVariable(30265, 1);     
-        DoorAnimations da = Door.GetComponent<DoorAnimations>();
-        da.OpenDoor();
+        Door.GetComponent<DoorAnimations>().OpenDoor();
     }
 
     public void OnCuckooDoorOpen()
@@ -106,8 +105,7 @@ public class Clock : AdventureItem
         m_LeftCone.SetParent(this);
         m_RightCone.SetParent(this);
         Wheel.SetParent(this);
-        DoorAnimations da = Door.GetComponent<DoorAnimations>();
-        da.Init(this);
+        Door.GetComponent<DoorAnimations>().Init(this);
     }
 
     public override int OnEnter(bool play)

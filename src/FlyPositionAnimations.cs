@@ -102,9 +102,7 @@ public class FlyPositionAnimations : AnimationHandler
     public void PlayFallingClip(int whichVariant)
     {
         // whichVariant must be 0..2 or indexing throws.
-        string name = FallingsClipNames[whichVariant];
-
-	    PlayClip(name);
+	    PlayClip(FallingsClipNames[whichVariant]);
     }
 
     public void OnFallingFinished()

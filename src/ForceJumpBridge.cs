@@ -79,14 +79,14 @@ public class ForceJumpBridge : AttachedToObject
 
         // Requests the jump start animation; it is cleared back to 0 once the animator transitions
         // into a jump_start state, so it fires only once.
-        customAnimation = 63;
+        customAnimation = NPCClip.Violett_ForceJumpStart;
     }
 
     public override void StartOutSequence()
     {
         base.StartOutSequence();
 
-        animator.SetInteger(customAnimationId,64);
+        animator.SetInteger(customAnimationId,NPCClip.Violett_ForceJumpLand);
     }
 
     public override void OnAnimatorMoveEvent()

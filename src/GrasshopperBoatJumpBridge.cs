@@ -24,14 +24,14 @@ public class GrasshopperBoatJumpBridge : AttachedToObject
     {
         // Animation code 84 starts the jump in and 83 the jump out; each is reset to 0 once the
         // matching state is next, so it does not retrigger.
-        animator.SetInteger(customAnimationId,84);
+        animator.SetInteger(customAnimationId,NPCClip.Violett_Wyspa_SkokDoLodki);
 
         Direction = JumpDirection.DIRECTION_JUMP_IN;
     }
 
     public void JumpFromBoat()
     {
-        animator.SetInteger(customAnimationId,83);
+        animator.SetInteger(customAnimationId,NPCClip.Violett_Wyspa_SkokZLodki);
 
         Direction = JumpDirection.DIRECTION_JUMP_OUT;
     }

@@ -48,7 +48,7 @@ public class GuiViolettMover : GuiViolettMoverBase
         }
         // Twenty anchors are laid out 12 units apart. This count is fixed and does not follow the
         // number of items.
-        this.CreateNodes(20, 12f);
+        this.CreateNodes(20, ITEM_SPACE);
         return;
     }
 
@@ -82,7 +82,7 @@ public class GuiViolettMover : GuiViolettMoverBase
     public void SetPower(float val)
     {
         // Same range as MAX_POWER.
-        this.power = Mathf.Clamp(val, -5f, 5f);
+        this.power = Mathf.Clamp(val, -MAX_POWER, MAX_POWER);
         return;
     }
 
@@ -175,8 +175,7 @@ public class GuiViolettMover : GuiViolettMoverBase
     protected override void ChangeState()
     {
         // When every item fits, the strip stays pinned to the left spring limit.
-        bool flag = this.IsScrollingNeeded();
-        if (!flag)
+        if (!this.IsScrollingNeeded())
         {
             this.ScrollSpringLeft();
         }
@@ -229,7 +228,7 @@ public class GuiViolettMover : GuiViolettMoverBase
     {
         // The cast truncates towards zero. For the negative x in use, x = -40 gives -3.33 - 0.5,
         // which becomes -3, so x is snapped to -36.
-        float f = this.Target.transform.localPosition.x / 12f;
+        float f = this.Target.transform.localPosition.x / ITEM_SPACE;
         int i = (int)(f - 0.5f);
         var localPosition = this.Target.transform.localPosition;
         localPosition.x = i * ITEM_SPACE;
@@ -288,8 +287,7 @@ public class GuiViolettMover : GuiViolettMoverBase
 
     private void ScrollMaxLeft()
     {
-        var vector = new Vector3(0f, this.Target.transform.localPosition.y, this.Target.transform.localPosition.z);
-        this.Target.transform.localPosition = vector;
+        this.Target.transform.localPosition = new Vector3(0f, this.Target.transform.localPosition.y, this.Target.transform.localPosition.z);
         return;
     }
 
@@ -305,8 +303,7 @@ public class GuiViolettMover : GuiViolettMoverBase
 
     private void ScrollMaxRight()
     {
-        var vector = new Vector3(-(ITEM_SPACE * (this.inventory.items.Count - 1)), this.Target.transform.localPosition.y, this.Target.transform.localPosition.z);
-        this.Target.transform.localPosition = vector;
+        this.Target.transform.localPosition = new Vector3(-(ITEM_SPACE * (this.inventory.items.Count - 1)), this.Target.transform.localPosition.y, this.Target.transform.localPosition.z);
         return;
     }
 

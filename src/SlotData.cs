@@ -39,15 +39,14 @@ public class SlotData : MonoBehaviour
 
             // The location value selects both the LEVEL{n} localisation key and the 3_LOC_{n}
             // sprite frame.
-            byte ds = (byte)saveInfo.location;
+            byte locationNumber = (byte)saveInfo.location;
 
-            locationText.Text = string.Format("{0}: {1}", Localization.current["LEVEL"], Localization.current[string.Format("LEVEL{0}", ds)]);
+            locationText.Text = string.Format("{0}: {1}", Localization.current["LEVEL"], Localization.current[string.Format("LEVEL{0}", locationNumber)]);
             // Dates are stored as DateTime binary values and shown in local time with the
             // localisation format.
-            string format = System.DateTime.FromBinary(saveInfo.date).ToLocalTime().ToString(Localization.current.dateFormat, Localization.current.cultureInfo);
-            dateText.Text = format;
+            dateText.Text = System.DateTime.FromBinary(saveInfo.date).ToLocalTime().ToString(Localization.current.dateFormat, Localization.current.cultureInfo);
 
-            slotSprite.ChangeFrame(string.Format("3_LOC_{0}", ds), true, true);
+            slotSprite.ChangeFrame(string.Format("3_LOC_{0}", locationNumber), true, true);
         }
         else
         {

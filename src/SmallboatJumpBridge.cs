@@ -21,7 +21,7 @@ public class SmallboatJumpBridge : AttachedToObject
     #region Public Interface
     public void JumpToBoat()
     {
-        animator.SetInteger(customAnimationId,84);
+        animator.SetInteger(customAnimationId,NPCClip.Violett_Wyspa_SkokDoLodki);
 
         prevTime = 0.0f;
 
@@ -33,7 +33,7 @@ public class SmallboatJumpBridge : AttachedToObject
 
     public void JumpFromBoat()
     {
-        animator.SetInteger(customAnimationId,83);
+        animator.SetInteger(customAnimationId,NPCClip.Violett_Wyspa_SkokZLodki);
 
         prevTime = 0.0f;
 

@@ -150,7 +150,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 0 && socketId == 1)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(18);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_0_1);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_0_1"].length);
 				}
@@ -160,7 +160,7 @@ public class SpinaczDrag : MonoBehaviour
 
 
 
-					CutsceneManager.Instance.PlayCutscene(19);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_0_2);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_0_2"].length);
 
@@ -169,7 +169,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 0 && socketId == 3)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(20);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_0_3);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_0_3"].length);
 
@@ -177,7 +177,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 0 && socketId == 4)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(21);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_0_4);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_0_4"].length);
 
@@ -185,7 +185,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 1 && socketId == 2)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(22);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_1_2);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_1_2"].length);
 
@@ -193,7 +193,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 1 && socketId == 3)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(23);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_1_3);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_1_3"].length);
 
@@ -201,7 +201,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 1 && socketId == 4)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(24);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_1_4);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_1_4"].length);
 
@@ -209,7 +209,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 2 && socketId == 1)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(25);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_2_1);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_2_1"].length);
 
@@ -217,7 +217,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 2 && socketId == 3)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(26);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_2_3);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_2_3"].length);
 
@@ -225,7 +225,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 2 && socketId == 4)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(27);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_2_4);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_2_4"].length);
 
@@ -233,7 +233,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 3 && socketId == 1)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(28);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_3_1);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_3_1"].length);
 
@@ -241,7 +241,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 3 && socketId == 2)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(29);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_3_2);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_3_2"].length);
 
@@ -249,7 +249,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 3 && socketId == 4)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(30);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_3_4);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_3_4"].length);
 
@@ -257,7 +257,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 4 && socketId == 1)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(31);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_4_1);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_4_1"].length);
 
@@ -265,7 +265,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 4 && socketId == 2)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(32);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_4_2);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_4_2"].length);
 
@@ -273,7 +273,7 @@ public class SpinaczDrag : MonoBehaviour
 				if(spinaczPos == 4 && socketId == 3)
 				{
 
-					CutsceneManager.Instance.PlayCutscene(33);
+					CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Spinacz_Anim_4_3);
 					manager.SpinaczMove();
 					manager.violett.ForceMove(0.8f + spinacz.animation["pozycja_4_3"].length);
 

@@ -70,18 +70,18 @@ public class SuperGui : MonoBehaviour
             if (Input.GetMouseButton(0) || Input.touchCount == 1)
             {
                 {
-                    float m = Input.mousePosition.y;
+                    float mouseY = Input.mousePosition.y;
 
                     if (first)
                     {
                         // Swipes must start in the top tenth; until then first stays true and each
                         // frame rechecks.
-                        if (m <= Screen.height * 0.9f)
+                        if (mouseY <= Screen.height * 0.9f)
                             return;
-                        lasty = m;
+                        lasty = mouseY;
                         first = false;
                     }
-                    distance += m - lasty;
+                    distance += mouseY - lasty;
                     // Screen y grows upward, so swiping down makes distance negative; on a
                     // 1000-pixel screen it must exceed 100 pixels.
                     if (distance < -Screen.height * 0.1f)

@@ -131,7 +131,7 @@ public class ViolettCage : AdventureItem
 			StopIdle();
 			violett.animation.CrossFade("PlanszaPoczatek-SieganiePoKartke", 0.5f);
 			StartIdle(1.5f);
-			CutsceneManager.Instance.PlayCutscene(2);
+			CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Wait_1_5);
 		}
 	}
 
@@ -279,7 +279,7 @@ public class ViolettCage : AdventureItem
 
 	private void HandConnect(float deltaTime)
 	{
-		CutsceneManager.Instance.PlayCutscene(36);
+		CutsceneManager.Instance.PlayCutscene(PoczatekCutscenes.Violett_Fairy);
 		StopIdle();
 		violett.animation.CrossFade("PlanszaPoczatek-LapanieWrozkiQTE", 0.5f);
 		// Skips into the catch clip by how far the cage has already passed the catch window.

@@ -348,39 +348,39 @@ public class WorkingAntNPC : ZegarAnt
     public override void Write(GameBinaryWriter writer)
     {
         base.Write(writer);
-        bool fff = false;
-        float ff = 0f;
-        int ii = 0;
+        bool placeholderBool = false;
+        float placeholderFloat = 0f;
+        int placeholderInt = 0;
 
-        writer.Write(ii);
-        writer.Write(fff);
-        writer.Write(fff);
-        writer.Write(fff);
+        writer.Write(placeholderInt);
+        writer.Write(placeholderBool);
+        writer.Write(placeholderBool);
+        writer.Write(placeholderBool);
 
-        writer.Write(ii);
-        writer.Write(fff);
-        writer.Write(fff);
+        writer.Write(placeholderInt);
+        writer.Write(placeholderBool);
+        writer.Write(placeholderBool);
 
-        writer.Write(ff);
+        writer.Write(placeholderFloat);
 
-        writer.Write(ii);
+        writer.Write(placeholderInt);
     }
 
     public override void Read(GameBinaryReader reader)
     {
         base.Read(reader);
-        int ii = reader.ReadInt32();
-        bool fff = reader.ReadBoolean();
-        fff = reader.ReadBoolean();
-        fff = reader.ReadBoolean();
+        int placeholderInt = reader.ReadInt32();
+        bool placeholderBool = reader.ReadBoolean();
+        placeholderBool = reader.ReadBoolean();
+        placeholderBool = reader.ReadBoolean();
 
-        ii = reader.ReadInt32();
-        fff = reader.ReadBoolean();
-        fff = reader.ReadBoolean();
+        placeholderInt = reader.ReadInt32();
+        placeholderBool = reader.ReadBoolean();
+        placeholderBool = reader.ReadBoolean();
 
-        float ff = reader.ReadSingle();
+        float placeholderFloat = reader.ReadSingle();
 
-        ii = reader.ReadInt32();
+        placeholderInt = reader.ReadInt32();
     }
 
     public override int OnEnter(bool play)
@@ -388,10 +388,10 @@ public class WorkingAntNPC : ZegarAnt
         int ret = base.OnEnter(play);
         // Item and clip id come from 30269. The needle count decoded here is then replaced by a
         // recount of the four needle variables, less a needle she carries.
-        int varialbe = AdventureManager.Instance.GetVariable(30269);
-        m_StalksCounter = varialbe & 0xff;
-        m_Stuff = (AntStuff)((varialbe & 0xff00) >> 8);
-        int currentAnimationId = (varialbe & 0xff0000) >> 16;
+        int variable = AdventureManager.Instance.GetVariable(30269);
+        m_StalksCounter = variable & 0xff;
+        m_Stuff = (AntStuff)((variable & 0xff00) >> 8);
+        int currentAnimationId = (variable & 0xff0000) >> 16;
 
         m_StalksCounter = 0;
         if (AdventureManager.Instance.GetVariable(1613) == 3)

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ZegarAnt : AdventureNPC
 {
-    protected LockingAntState AntState2;
+    protected LockingAntState CurrentState;
     protected LockingAntState PreviousState;
     protected AntType m_Type;
     public GameObject CorkAtAnt;
@@ -31,13 +31,13 @@ public class ZegarAnt : AdventureNPC
     {
         get
         {
-            return AntState2;
+            return CurrentState;
         }
         // Setting the property fires OnAntStateChanged. Read assigns the field directly so loading
         // does not trigger it.
         set
         {
-            AntState2 = value;
+            CurrentState = value;
             OnAntStateChanged();
         }
     }
@@ -93,7 +93,7 @@ public class ZegarAnt : AdventureNPC
     public override void Read(GameBinaryReader reader)
     {
         base.Read(reader);
-        AntState2 = (LockingAntState)reader.ReadInt32();
+        CurrentState = (LockingAntState)reader.ReadInt32();
         PreviousState = (LockingAntState)reader.ReadInt32();
 
         MeshAnimations.Read(reader);
